@@ -1,0 +1,35 @@
+using Asm.As.Oib.Monitoring.Proxy.Business;
+using BM = Asm.As.Oib.Monitoring.Proxy.Business.Objects;
+using BMB = Asm.As.Oib.Monitoring.Proxy.Business.BaseClasses;
+
+namespace com.daltenor.oib.monitoring.data
+{
+    /// <summary>
+    /// Assembles a full board-processed message from its converted parts.
+    /// </summary>
+    public class BoardProcessedDataHelper
+    {
+        /// <summary>
+        /// The null check goes through the MonitoringData base type. Null input returns null. Each
+        /// nested list follows its helper's null and empty rules.
+        /// </summary>
+        internal static com.daltenor.oib.monitoring.data.BoardProcessedData get(BM.BoardProcessedData args)
+        {
+            if (( BMB.MonitoringData ) args == null)
+            {
+                return null;
+            }
+
+            return new com.daltenor.oib.monitoring.data.BoardProcessedData
+            {
+                contentSummaryType = args.ContentSummaryType.ToString(),
+                pickupErrors = PickupErrorHelper.get(args.PickupErrors),
+                processedBoards = ProcessedBoardHelper.get(args.ProcessedBoards),
+                recipe = RecipeHelper.get(args.Recipe),
+                stationEvents = StationEventHelper.get(args.StationEvents),
+                usedDetails = UsedDetailHelper.get(args.UsedDetails)
+            };
+        }
+
+    }
+}

@@ -1,0 +1,45 @@
+using com.daltenor.oib.setupcenter.data;
+
+namespace com.daltenor.oib.setupcenter.data
+{
+    /// <summary>
+    /// Converts packaging unit deleted reports from the contract into the model; the deleted report
+    /// has the same shape as the created report.
+    /// </summary>
+    public class PackagingUnitDeletedReportHelper
+    {
+        /// <summary>
+        /// The report must not be null; a null management data list stays null.
+        /// </summary>
+        internal static PackagingUnitDeletedReport get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitDeletedReport packagingUnitCreatedReport)
+        {
+            return new PackagingUnitDeletedReport()
+            {
+                factoryLocation = packagingUnitCreatedReport.FactoryLocation,
+                packagingUnitManagementDataList = PackagingUnitManagementDataHelper.get(packagingUnitCreatedReport.PackagingUnitManagementDataList),
+                timeStamp = packagingUnitCreatedReport.TimeStamp,
+            };
+        }
+
+        /// <summary>
+        /// A null array maps to null, but a null element throws in the single-report overload.
+        /// </summary>
+        static PackagingUnitDeletedReport[] get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitDeletedReport[] packagingUnitManagementData)
+        {
+            if (packagingUnitManagementData == null)
+            {
+                return null;
+            }
+            else
+            {
+                PackagingUnitDeletedReport[] result = new PackagingUnitDeletedReport[packagingUnitManagementData.Length];
+
+                for (int k = 0; k < packagingUnitManagementData.Length; k++)
+                {
+                    result[k] = get(packagingUnitManagementData[k]);
+                }
+                return result;
+            }
+        }
+    }
+}
