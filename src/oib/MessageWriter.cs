@@ -4,7 +4,6 @@ using System.Linq;
 using System.Diagnostics;
 using System.IO;
 
-using com.daltenor.oib.domain;
 using com.daltenor.mes.proxy;
 using System.Configuration;
 

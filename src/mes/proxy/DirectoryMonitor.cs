@@ -11,6 +11,10 @@ using System.Threading;
 using Daltenor.Oib;
 using www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data;
 using www.siplace.com.OIB._2009._03.Traceability.Contracts.Data;
+using MaterialMovedReport = com.daltenor.oib.setupcenter.data.MaterialMovedReport;
+using FeederPlacedReport = www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.FeederPlacedReport;
+using PackagingUnitLocation = www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitLocation;
+using PackagingUnitConsumedReport = com.daltenor.oib.setupcenter.data.PackagingUnitConsumedReport;
 
 namespace com.daltenor.mes.proxy
 {
@@ -34,10 +38,9 @@ namespace com.daltenor.mes.proxy
         public Daltenor.Oib.BoardGateKeeperReceiver boardGateKeeperReceiver { get; set; }
 
         /// <summary>
-        /// The thread is created with default settings, so it is a foreground thread and keeps the
-        /// process alive while the loop runs.
+        /// The thread is a background thread, so it ends with the process.
         /// </summary>
-        public void Start() { Thread thread = new Thread(new ThreadStart(Run)); thread.Start(); }
+        public void Start() { Thread thread = new Thread(new ThreadStart(Run)) { IsBackground = true }; thread.Start(); }
 
         /// <summary>
         /// Loop rules. Each pass takes a snapshot of the folder. A file that existed when checked

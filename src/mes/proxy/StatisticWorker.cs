@@ -41,8 +41,8 @@ namespace com.daltenor.mes.proxy
                                    + String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PrivateMemorySize64", currentProcess.PrivateMemorySize64 / 1024)
                                    + String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PeakWorkingSet64", currentProcess.PeakWorkingSet64 / 1024)
                                    + String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "WorkingSet64", currentProcess.WorkingSet64 / 1024)
-                                   + String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MinWorkingSet", currentProcess.MinWorkingSet.ToInt64() / 1024)
-                                   + String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MaxWorkingSet", currentProcess.MaxWorkingSet.ToInt64() / 1024)
+                                   + String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MinWorkingSet", WorkingSetLimit(() => currentProcess.MinWorkingSet) / 1024)
+                                   + String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MaxWorkingSet", WorkingSetLimit(() => currentProcess.MaxWorkingSet) / 1024)
                                    + String.Format("   {0,-21}: {1}\n", "TotalProcessorTime", currentProcess.TotalProcessorTime)
                                    + String.Format("   {0,-21}: {1}\n", "UserProcessorTime", currentProcess.UserProcessorTime)
                                    + String.Format("   {0,-21}: {1}\n", "Threads", threads.Count)
@@ -67,6 +67,21 @@ namespace com.daltenor.mes.proxy
                 // to a minute.
                 Thread.Sleep(60000);
                 count++;
+            }
+        }
+
+        /// <summary>
+        /// Mono on Linux cannot read the working-set limits and throws; they are shown as 0 there.
+        /// </summary>
+        private static long WorkingSetLimit(Func<IntPtr> limit)
+        {
+            try
+            {
+                return limit().ToInt64();
+            }
+            catch (Exception)
+            {
+                return 0;
             }
         }
 

@@ -116,11 +116,12 @@ namespace Asm.As.Oib.StandIn
                 response.StatusCode = 200;
                 if (result != null)
                 {
-                    var text = new StringWriter();
-                    new XmlSerializer(result.GetType()).Serialize(text, result);
-                    byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
+                    var bytes = new MemoryStream();
+                    var writer = new StreamWriter(bytes, new UTF8Encoding(false));
+                    new XmlSerializer(result.GetType()).Serialize(writer, result);
+                    writer.Flush();
                     response.ContentType = "text/xml; charset=utf-8";
-                    response.OutputStream.Write(bytes, 0, bytes.Length);
+                    bytes.WriteTo(response.OutputStream);
                 }
             }
             catch (Exception e)

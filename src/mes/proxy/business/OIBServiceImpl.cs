@@ -38,6 +38,10 @@ using Asm.As.Oib.SetupCenter.Proxy.Data.Type.Class;
 using Asm.As.Oib.SetupCenter.Proxy.Data.Type.Enum;
 using Asm.As.Oib.SetupCenter.Contracts.Data.Types;
 using com.daltenor.oib.linecontrol.data;
+using ProductionSchedule = Asm.As.Oib.SiplacePro.Proxy.Business.Objects.ProductionSchedule;
+using ProductionScheduleElement = Asm.As.Oib.SiplacePro.Proxy.Business.Objects.ProductionScheduleElement;
+using PackagingUnit = com.daltenor.oib.setupcenter.data.PackagingUnit;
+using PackagingUnitHelper = com.daltenor.oib.setupcenter.data.PackagingUnitHelper;
 
 #endregion
 

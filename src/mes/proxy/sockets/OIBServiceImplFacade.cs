@@ -9,7 +9,6 @@ using System.Threading;
 using com.daltenor.mes.domain;
 using com.daltenor.artes.ihap;
 using com.daltenor.artes.ihap.serialize;
-using com.daltenor.oib.IO_Method_Parameter.Out;
 using System.Collections;
 using System.Diagnostics;
 using System.Runtime.Remoting.Proxies;

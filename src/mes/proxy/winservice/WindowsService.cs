@@ -304,9 +304,7 @@ namespace com.daltenor.mes.proxy.winservice
 
                         if (!isLineGiven)
                         {
-                            // _lineFullPath is set only on a match, so this message always shows
-                            // it unset rather than the line name that was looked for.
-                            LogHandler.log("dalteNor-OIB", TraceEventType.Critical, String.Format("Line '{0}' is not configured in Setup Center. Adapter stops.", _lineFullPath));
+                            LogHandler.log("dalteNor-OIB", TraceEventType.Critical, String.Format("Line '{0}' is not configured in Setup Center. Adapter stops.", lineName));
                             Environment.Exit(-4);
                         }
                     } else

@@ -1,5 +1,6 @@
 using com.daltenor.oib.setupcenter.data;
-using com.daltenor.util.logging;
+using com.daltenor.mes.proxy;
+using System.Diagnostics;
 
 using System;
 
@@ -44,7 +45,7 @@ namespace com.daltenor.oib.setupcenter.data
 
             if(oibData.ExpiryDate.Ticks >= new DateTime(2038,12,29,23,59,59).Ticks)
             {
-               LogHandler.log(com.daltenor.util.logging.LogLevel.INFO,
+               LogHandler.log(Constants.LOGGER, TraceEventType.Information,
 					       "ExpiryDate: use Datetime(31.12.9999 23:59:59) for java Date " + 
 						   puID.expiryDate.ToUniversalTime());
 
@@ -62,7 +63,7 @@ namespace com.daltenor.oib.setupcenter.data
 
             if(puID.manufacturerDate.Ticks >= new DateTime(2038,12,29,23,59,59).Ticks)
             {
-               LogHandler.log(com.daltenor.util.logging.LogLevel.INFO,
+               LogHandler.log(Constants.LOGGER, TraceEventType.Information,
 					       "ManufactureDate: use Datetime(31.12.9999 23:59:59) for java Date " + 
 						   puID.manufacturerDate.ToUniversalTime());
 
@@ -74,7 +75,7 @@ namespace com.daltenor.oib.setupcenter.data
 
             if(puID.msdOpenDate.Ticks >= new DateTime(2038,12,29,23,59,59).Ticks)
             {
-               LogHandler.log(com.daltenor.util.logging.LogLevel.INFO,
+               LogHandler.log(Constants.LOGGER, TraceEventType.Information,
 					       "MsdOpen: use Datetime(31.12.9999 23:59:59) for java Date " + 
 						   puID.msdOpenDate.ToUniversalTime());
                
@@ -83,7 +84,7 @@ namespace com.daltenor.oib.setupcenter.data
 #if !JERSEY12
 			if (puID.msdOpenDate.Ticks <= new DateTime(1970, 12, 31, 23, 59, 59).Ticks)
 			{
-				LogHandler.log(com.daltenor.util.logging.LogLevel.INFO,
+				LogHandler.log(Constants.LOGGER, TraceEventType.Information,
 						   "MsdOpen: use Datetime(01.01.0001 00:00:00) for java Date " +
 						   puID.msdOpenDate.ToUniversalTime());
 
@@ -101,7 +102,7 @@ namespace com.daltenor.oib.setupcenter.data
 
             if(puID.consumptionDate.Ticks >= new DateTime(2038,12,29,23,59,59).Ticks)
             {
-               LogHandler.log(com.daltenor.util.logging.LogLevel.INFO,
+               LogHandler.log(Constants.LOGGER, TraceEventType.Information,
 					       "ConsumptionDate: use Datetime(31.12.9999 23:59:59 Z) for java Date " + 
 						   puID.consumptionDate.ToUniversalTime());
 
@@ -113,7 +114,7 @@ namespace com.daltenor.oib.setupcenter.data
 
             if(puID.lastProductionDate.Ticks >= new DateTime(2038,12,29,23,59,59).Ticks)
             {
-               LogHandler.log(com.daltenor.util.logging.LogLevel.INFO,
+               LogHandler.log(Constants.LOGGER, TraceEventType.Information,
 					       "LastProductionDate: use Datetime(31.12.9999 23:59:59 Z) for java Date "  + 
 						   puID.lastProductionDate.ToUniversalTime());
 
@@ -123,7 +124,7 @@ namespace com.daltenor.oib.setupcenter.data
 #if !JERSEY12
 			if (puID.lastProductionDate.Ticks <= new DateTime(1970, 12, 31, 23, 59, 59).Ticks)
 			{
-				LogHandler.log(com.daltenor.util.logging.LogLevel.INFO,
+				LogHandler.log(Constants.LOGGER, TraceEventType.Information,
 						"lastProductionDate: use Datetime(01.01.0001 00:00:00) for java Date " +
 						puID.lastProductionDate.ToUniversalTime());
 

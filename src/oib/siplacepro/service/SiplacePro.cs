@@ -12,9 +12,12 @@ using com.daltenor.oib.linecontrol.data;
 using com.daltenor.oib.monitoring.data;
 using com.daltenor.oib.setupcenter.data;
 using com.daltenor.oib.siplacepro.data;
-using com.daltenor.oib.tools;
 using com.daltenor.oib.traceability.data;
 using System.ServiceModel;
+using Recipe = Asm.As.Oib.SiplacePro.Proxy.Business.Objects.Recipe;
+using Line = Asm.As.Oib.SiplacePro.Proxy.Business.Objects.Line;
+using Board = Asm.As.Oib.SiplacePro.Proxy.Business.Objects.Board;
+using RecipeHelper = com.daltenor.oib.monitoring.data.RecipeHelper;
 
 namespace com.daltenor.oib.siplacepro.service
 {

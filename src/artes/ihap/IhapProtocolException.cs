@@ -1,0 +1,22 @@
+using System;
+using System.IO;
+
+namespace com.daltenor.artes.ihap
+{
+    /// <summary>
+    /// A broken iHap stream. Reading past the end of the stream gives the message
+    /// "expected ... at end of file".
+    /// </summary>
+    public class IhapProtocolException : IOException
+    {
+        public IhapProtocolException(string message)
+            : base(message)
+        {
+        }
+
+        public IhapProtocolException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+}

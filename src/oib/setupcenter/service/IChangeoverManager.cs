@@ -1,0 +1,12 @@
+using com.daltenor.oib.setupcenter.data;
+
+namespace com.daltenor.oib.setupcenter.service
+{
+    /// <summary>
+    /// Line changeovers sent to the MES.
+    /// </summary>
+    public interface IChangeoverManager
+    {
+        void LineChangeoverEvent(LineChangeoverEventArgs lineChangeoverEventArgs);
+    }
+}

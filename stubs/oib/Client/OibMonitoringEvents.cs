@@ -1,0 +1,52 @@
+// Stand-in for the bus SDK: the pushed monitoring events, received on the subscription's port between Start and Stop.
+using System;
+using Asm.As.Oib.Monitoring.Proxy.Business.EventArgs;
+using Asm.As.Oib.Monitoring.Proxy.Business.Objects;
+using Asm.As.Oib.StandIn;
+
+namespace Asm.As.Oib.Client
+{
+    public class OibMonitoringEvents : IDisposable
+    {
+        private readonly EventRoutes _routes;
+
+        public OibMonitoringEvents(OibCoreSubscriptionParamters subscriptionParameters)
+        {
+            _routes = new EventRoutes("OibMonitoringEvents", subscriptionParameters.Port);
+            _routes.Add("BoardProcessed", typeof(BoardProcessedData),
+                r => Raise(BoardProcessed, new BoardProcessedEventArgs((BoardProcessedData)r)));
+            _routes.Add("StationEvent", typeof(StationEventComposite),
+                r => Raise(StationEvent, new StationEventArgs((StationEventComposite)r)));
+            _routes.Add("SubscriptionHealthStatus", typeof(OibSubscriptionCheckResult),
+                r => Raise(SubscriptionHealthStatus, new OibServiceStatusEventArgs((OibSubscriptionCheckResult)r)));
+        }
+
+        public event EventHandler<BoardProcessedEventArgs> BoardProcessed;
+        public event EventHandler<StationEventArgs> StationEvent;
+        public event EventHandler<OibServiceStatusEventArgs> SubscriptionHealthStatus;
+
+        public void Start()
+        {
+            _routes.Start();
+        }
+
+        public void Stop()
+        {
+            _routes.Stop();
+        }
+
+        public void Dispose()
+        {
+            _routes.Stop();
+        }
+
+        private object Raise<T>(EventHandler<T> handler, T args) where T : System.EventArgs
+        {
+            if (handler != null)
+            {
+                handler(this, args);
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the bus SDK: the answer to a bus server's ping.
+namespace Asm.As.Oib.Client
+{
+    public delegate bool Ping();
+}

@@ -1,0 +1,7 @@
+// Stand-in for the bus SDK: Setup Center notification answer to a PackagingUnitConsumedReportRequest.
+namespace www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service
+{
+    public class PackagingUnitConsumedResponse
+    {
+    }
+}
