@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -17,7 +19,6 @@ namespace OibProxy.Tests
     /// </summary>
     public class ProxyProcess : IDisposable
     {
-        private static int nextPortBlock;
         private readonly Process process;
         private readonly List<string> lines = new List<string>();
 
@@ -43,17 +44,19 @@ namespace OibProxy.Tests
                 Directory.CreateDirectory(Path.Combine(Folder, folder));
             }
 
-            int basePort = 19300 + 10 * Interlocked.Increment(ref nextPortBlock) + 100 * (Process.GetCurrentProcess().Id % 50);
-            ListenPort = basePort;
-            Ports = new Dictionary<string, int>();
-            string[] portKeys = { "SiplaceProEventPort", "DisplayServiceEventPort", "SetupCenterNotifyPort", "SetupCenterExternalControlPort",
+            string[] portKeys = { "ListenPort", "SiplaceProEventPort", "DisplayServiceEventPort", "SetupCenterNotifyPort", "SetupCenterExternalControlPort",
                                   "TraceServicePort", "MonitoringReceiverPort", "BoardGateKeeperEventPort" };
-            var all = new Dictionary<string, string> { { "ListenPort", basePort.ToString() } };
+            var free = portKeys.Select(k => new TcpListener(IPAddress.Loopback, 0)).ToList();
+            free.ForEach(l => l.Start());
+            Ports = new Dictionary<string, int>();
+            var all = new Dictionary<string, string>();
             for (int i = 0; i < portKeys.Length; i++)
             {
-                Ports[portKeys[i]] = basePort + 1 + i;
-                all[portKeys[i]] = (basePort + 1 + i).ToString();
+                Ports[portKeys[i]] = ((IPEndPoint)free[i].LocalEndpoint).Port;
+                all[portKeys[i]] = Ports[portKeys[i]].ToString();
             }
+            free.ForEach(l => l.Stop());
+            ListenPort = Ports["ListenPort"];
             foreach (var pair in settings ?? new Dictionary<string, string>())
             {
                 all[pair.Key] = pair.Value;
@@ -127,6 +130,7 @@ namespace OibProxy.Tests
         public bool WaitForExit(int milliseconds, out int exitCode)
         {
             bool exited = process.WaitForExit(milliseconds);
+            if (exited) process.WaitForExit();
             exitCode = exited ? process.ExitCode : 0;
             return exited;
         }
