@@ -184,7 +184,7 @@ namespace OibProxy.Tests
         public void Dispose()
         {
             Stop();
-            if (!process.WaitForExit(15000))
+            if (!process.WaitForExit(3000))
             {
                 try { process.Kill(); } catch (Exception) { }
             }
