@@ -217,6 +217,10 @@ namespace com.daltenor.oib
             {
                 writeNumber(fieldName, fieldvalue);
             }
+            else if (fieldvalue.GetType().IsEnum)
+            {
+                writeString(fieldName, fieldvalue.ToString());
+            }
             else if (fieldvalue.GetType().IsArray)
             {
                 writeArray(fieldName, fieldvalue);

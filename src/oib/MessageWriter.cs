@@ -9,7 +9,7 @@ using System.Configuration;
 
 namespace com.daltenor.oib {
     /// <summary>
-    /// Logs incoming messages and, if enabled, writes them as XML files into .\output, one file per
+    /// Logs incoming messages and, if enabled, writes them as XML files into ./output, one file per
     /// message.
     /// </summary>
     public class MessageWriter {
@@ -30,7 +30,7 @@ namespace com.daltenor.oib {
                 xmlExport = (bool)reader.GetValue("xmlExport", typeof(bool));
                 xmlLogging = (bool)reader.GetValue("xmlLogging", typeof(bool));
                 // Export needs the output folder to exist already; it is never created.
-                if (!Directory.Exists(".\\output") && xmlExport) {
+                if (!Directory.Exists("./output") && xmlExport) {
                     LogHandler.log("dalteNor-OIB", TraceEventType.Critical, "xmlExport set to true, but output folder (./output) does not exist!");
                     LogHandler.log("dalteNor-OIB", TraceEventType.Information, "flag xmlExport modified, is set to false now!");
                     xmlExport = false;
@@ -147,7 +147,7 @@ namespace com.daltenor.oib {
                     // Name is counter, ticks and type, e.g.
                     // "12_634000000000000000_CheckInData.xml".
                     string fileName = String.Format("{0}_{1}_{2}.xml",counter, DateTime.Now.Ticks, eventType);
-                    string filePath = Path.Combine(@".\output", fileName);
+                    string filePath = Path.Combine("./output", fileName);
 
                     // Files are written only for the selected types and only while the counter is
                     // below 65535; after that export stops for good.

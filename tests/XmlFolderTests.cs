@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using com.daltenor.oib.linecontrol.data;
+using Xunit;
+
+namespace OibProxy.Tests
+{
+    [Collection("proxy")]
+    public class XmlFolderTests
+    {
+        private readonly SharedProxy shared;
+
+        public XmlFolderTests(SharedProxy shared)
+        {
+            this.shared = shared;
+        }
+
+        [Fact]
+        public void FileInXmlFolderReachesTheMesAndIsDeleted()
+        {
+            int mark = shared.Mark();
+            string file = Drop("download.xml", "<?xml version=\"1.0\"?><DownloadData><lineName>Line1</lineName><stationName>Line1.Station2</stationName>" +
+                "<conveyorLanes>Left</conveyorLanes><jobName>Xml-Job-1</jobName></DownloadData>");
+
+            var data = (DownloadData)DownloadGateKeeperTests.WaitForMes(shared, "DownloadEvent", mark, d => ((DownloadData)d).jobName == "Xml-Job-1").Args[0];
+            Assert.Equal("Line1.Station2", data.stationName);
+            Assert.True(Gone(file), shared.Proxy.Output);
+        }
+
+        [Fact]
+        public void UnknownAndBrokenFilesAreDeleted()
+        {
+            int errors = shared.Proxy.Count("error processing xml file, ");
+            string unknown = Drop("unknown.xml", "<Unknown><a>1</a></Unknown>");
+            string broken = Drop("broken.xml", "<BoardProcessedData> this is not xml");
+
+            Assert.True(Gone(unknown) && Gone(broken), shared.Proxy.Output);
+            Assert.True(shared.Proxy.Count("error processing xml file, ") > errors, shared.Proxy.Output);
+        }
+
+        [Fact]
+        public void MessageIsLoggedAsXmlAndExported()
+        {
+            var settings = new Dictionary<string, string> { { "xmlLogging", "true" }, { "xmlExport", "true" } };
+            using (var proxy = new ProxyProcess(settings, "output"))
+            {
+                Assert.True(proxy.WaitFor("Initialization completed"), proxy.Output);
+                proxy.Push("SiplaceProEventPort", "RecipeSecifiedForStation", DownloadGateKeeperTests.Download("Schedule1", 0, 1));
+
+                string output = Path.Combine(proxy.Folder, "output");
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while (!Directory.GetFiles(output, "*_DownloadData.xml").Any() && DateTime.Now < end)
+                {
+                    Thread.Sleep(50);
+                }
+                string exported = Directory.GetFiles(output, "*_DownloadData.xml").FirstOrDefault();
+                Assert.True(exported != null, proxy.Output);
+                Assert.Matches(@"^\d+_\d+_DownloadData\.xml$", Path.GetFileName(exported));
+                Assert.Contains("<jobName>Order-1001</jobName>", File.ReadAllText(exported));
+                Assert.True(proxy.WaitFor("<jobName>Order-1001</jobName>"), proxy.Output);
+            }
+        }
+
+        /// <summary>
+        /// Writes the file beside ./xml and moves it in, so the program never reads it half written.
+        /// </summary>
+        private string Drop(string name, string text)
+        {
+            string temp = Path.Combine(shared.Proxy.Folder, name);
+            string file = Path.Combine(shared.Proxy.Folder, "xml", name);
+            File.WriteAllText(temp, text);
+            File.Move(temp, file);
+            return file;
+        }
+
+        private static bool Gone(string file)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (File.Exists(file) && DateTime.Now < end)
+            {
+                Thread.Sleep(50);
+            }
+            return !File.Exists(file);
+        }
+    }
+}
