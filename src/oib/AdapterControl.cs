@@ -336,8 +336,8 @@ namespace com.daltenor.oib
                 IhapEventChannel channelProducer = this.GetDataInterfaceConnection("interfaceControlChannel");
                 OIBEvents eventHandler = (OIBEvents)channelProducer.GetTransparentProxy();
                 ((IAdapterNotify)eventHandler).RegisterAdapter(_own_daltenor_oib_adapter_port, _own_ip_address, _own_canonical_host_name, _own_host_name);
-                // Throws if OibClient or productVersions is null; the catch below only logs, and
-                // the registration already sent stands.
+                // Throws if OibClient is null; the catch below only logs, and the registration
+                // already sent stands.
                 List<KeyValuePair<string, string>> proxyVersions = OibClient.GetOibProxyVersions();
                 List<KeyValue> versions = new List<KeyValue>();
                 foreach (KeyValue entry in productVersions)

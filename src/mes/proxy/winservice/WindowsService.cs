@@ -210,6 +210,9 @@ namespace com.daltenor.mes.proxy.winservice
                 // Created only here; GetFileVersionNr and the statistics worker both depend on
                 // this list existing.
                 versionList = new List<KeyValue>();
+                // The same list instance is shared, so versions added later (SiplacePro,
+                // LineControl) are also visible through productVersions.
+                _adapterControl.productVersions = versionList;
 
 
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, getHeadertext("dalteNor.OIB.Adapter"));
@@ -415,9 +418,6 @@ namespace com.daltenor.mes.proxy.winservice
                                 versionList.Add(new KeyValue() { key = service.ServiceName, value = service.ServiceVersion });
                             }
                         }
-                        // The same list instance is shared, so versions added later (SiplacePro,
-                        // LineControl) are also visible through productVersions.
-                        _adapterControl.productVersions = versionList;
                     }
                     catch (Exception)
                     {
