@@ -254,7 +254,7 @@ namespace com.daltenor.mes.proxy.business
         {
             try
             {
-                return PackagingUnitResultHelper.get(OibSetupCenterAccess.Get(PackagingUnitHelper.get(packagingUnits)));
+                return PackagingUnitResultHelper.get(OibSetupCenterAccess.Update(PackagingUnitHelper.get(packagingUnits)));
             }
             catch (Exception)
             {
@@ -278,7 +278,7 @@ namespace com.daltenor.mes.proxy.business
         {
             try
             {
-                return PackagingUnitResultHelper.get(OibSetupCenterAccess.Get(PackagingUnitHelper.get(packagingUnits)));
+                return PackagingUnitResultHelper.get(OibSetupCenterAccess.Create(PackagingUnitHelper.get(packagingUnits)));
             }
             catch (Exception)
             {
@@ -290,7 +290,7 @@ namespace com.daltenor.mes.proxy.business
         {
             // This method has no try block, so any exception reaches the caller. This differs from
             // the other packaging-unit calls, which return null on failure.
-            return PackagingUnitResultHelper.get(OibSetupCenterAccess.Get(PackagingUnitHelper.get(packagingUnits)));
+            return PackagingUnitResultHelper.get(OibSetupCenterAccess.Delete(PackagingUnitHelper.get(packagingUnits)));
         }
         public void Activate(  ComponentLocation[] componentLocations)
         {

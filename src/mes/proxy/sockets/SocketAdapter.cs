@@ -72,13 +72,13 @@ namespace com.daltenor.mes.proxy.sockets
                     continue;
                 }
 
+                LogHandler.log("dalteNor-OIB", TraceEventType.Information, "Incoming socket connection from " + client.Client.RemoteEndPoint);
+
                 IhapHandler channel = new IhapHandler(client, _serviceImpl);
                 channel.setAdapterControl(_adapterControl);
                 channel.ClientDisconnected += this.ClientDisconnected;
 
                 _channels.Add(channel);
-
-                LogHandler.log("dalteNor-OIB", TraceEventType.Information, "Incoming socket connection from " + client.Client.RemoteEndPoint);
             }
 
         }
