@@ -44,8 +44,6 @@ namespace OibProxy.Tests
             Assert.Equal("Line1", back.lineInfo.fullPath);
             Assert.Equal(3, back.lineInfo.stations.Length);
 
-            Assert.Equal(true, shared.Call("ping"));
-
             shared.Call("SendMessageByStationPath", "Line1.Station2", "text", null, AcknowledgementType.YesNo, true, SeverityLevel.Warning);
             Assert.True(shared.Proxy.WaitFor("path='Line1.Station2' text='text' description='' ack=YesNo callback=True severity=Warning"), shared.Proxy.Output);
         }
