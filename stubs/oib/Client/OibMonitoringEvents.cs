@@ -14,11 +14,11 @@ namespace Asm.As.Oib.Client
         {
             _routes = new EventRoutes("OibMonitoringEvents", subscriptionParameters.Port);
             _routes.Add("BoardProcessed", typeof(BoardProcessedData),
-                r => Raise(BoardProcessed, new BoardProcessedEventArgs((BoardProcessedData)r)));
+                r => EventRoutes.Raise(this, BoardProcessed, new BoardProcessedEventArgs((BoardProcessedData)r)));
             _routes.Add("StationEvent", typeof(StationEventComposite),
-                r => Raise(StationEvent, new StationEventArgs((StationEventComposite)r)));
+                r => EventRoutes.Raise(this, StationEvent, new StationEventArgs((StationEventComposite)r)));
             _routes.Add("SubscriptionHealthStatus", typeof(OibSubscriptionCheckResult),
-                r => Raise(SubscriptionHealthStatus, new OibServiceStatusEventArgs((OibSubscriptionCheckResult)r)));
+                r => EventRoutes.Raise(this, SubscriptionHealthStatus, new OibServiceStatusEventArgs((OibSubscriptionCheckResult)r)));
         }
 
         public event EventHandler<BoardProcessedEventArgs> BoardProcessed;
@@ -38,15 +38,6 @@ namespace Asm.As.Oib.Client
         public void Dispose()
         {
             _routes.Stop();
-        }
-
-        private object Raise<T>(EventHandler<T> handler, T args) where T : System.EventArgs
-        {
-            if (handler != null)
-            {
-                handler(this, args);
-            }
-            return null;
         }
     }
 }

@@ -14,21 +14,21 @@ namespace Asm.As.Oib.Client
         {
             _routes = new EventRoutes("OibSetupCenterEvents", subscriptionParameters.Port);
             _routes.Add("FeederPlaced", typeof(FeederPlacedReportRequest),
-                r => Raise(FeederPlaced, new FeederPlacedEventArgs((FeederPlacedReportRequest)r)));
+                r => EventRoutes.Raise(this, FeederPlaced, new FeederPlacedEventArgs((FeederPlacedReportRequest)r)));
             _routes.Add("FeederRemoved", typeof(FeederRemovedReportRequest),
-                r => Raise(FeederRemoved, new FeederRemovedEventArgs((FeederRemovedReportRequest)r)));
+                r => EventRoutes.Raise(this, FeederRemoved, new FeederRemovedEventArgs((FeederRemovedReportRequest)r)));
             _routes.Add("NewSetupActive", typeof(NewSetupActiveReportRequest),
-                r => Raise(NewSetupActive, new NewSetupActiveEventArgs((NewSetupActiveReportRequest)r)));
+                r => EventRoutes.Raise(this, NewSetupActive, new NewSetupActiveEventArgs((NewSetupActiveReportRequest)r)));
             _routes.Add("PackagingQuantityChanged", typeof(PackagingQuantityChangedReportRequest),
-                r => Raise(PackagingQuantityChanged, new PackagingQuantityChangedEventArgs((PackagingQuantityChangedReportRequest)r)));
+                r => EventRoutes.Raise(this, PackagingQuantityChanged, new PackagingQuantityChangedEventArgs((PackagingQuantityChangedReportRequest)r)));
             _routes.Add("SetupChanged", typeof(SetupChangedReportRequest),
-                r => Raise(SetupChanged, new SetupChangedEventArgs((SetupChangedReportRequest)r)));
+                r => EventRoutes.Raise(this, SetupChanged, new SetupChangedEventArgs((SetupChangedReportRequest)r)));
             _routes.Add("PackagingUnitConsumed", typeof(PackagingUnitConsumedReportRequest),
-                r => Raise(PackagingUnitConsumed, new PackagingUnitConsumedEventArgs((PackagingUnitConsumedReportRequest)r)));
+                r => EventRoutes.Raise(this, PackagingUnitConsumed, new PackagingUnitConsumedEventArgs((PackagingUnitConsumedReportRequest)r)));
             _routes.Add("MaterialMoved", typeof(MaterialMovedReportRequest),
-                r => Raise(MaterialMoved, new MaterialMovedEventArgs((MaterialMovedReportRequest)r)));
+                r => EventRoutes.Raise(this, MaterialMoved, new MaterialMovedEventArgs((MaterialMovedReportRequest)r)));
             _routes.Add("SubscriptionHealthStatus", typeof(OibSubscriptionCheckResult),
-                r => Raise(SubscriptionHealthStatus, new OibServiceStatusEventArgs((OibSubscriptionCheckResult)r)));
+                r => EventRoutes.Raise(this, SubscriptionHealthStatus, new OibServiceStatusEventArgs((OibSubscriptionCheckResult)r)));
         }
 
         public event EventHandler<FeederPlacedEventArgs> FeederPlaced;
@@ -53,15 +53,6 @@ namespace Asm.As.Oib.Client
         public void Dispose()
         {
             _routes.Stop();
-        }
-
-        private object Raise<T>(EventHandler<T> handler, T args) where T : EventArgs
-        {
-            if (handler != null)
-            {
-                handler(this, args);
-            }
-            return null;
         }
     }
 }

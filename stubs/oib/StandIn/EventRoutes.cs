@@ -24,6 +24,18 @@ namespace Asm.As.Oib.StandIn
             _port = port;
         }
 
+        /// <summary>
+        /// Raises the event with the pushed request's arguments; the push is answered empty.
+        /// </summary>
+        public static object Raise<T>(object sender, EventHandler<T> handler, T args) where T : EventArgs
+        {
+            if (handler != null)
+            {
+                handler(sender, args);
+            }
+            return null;
+        }
+
         public void Add(string name, Type requestType, Func<object, object> handler)
         {
             _routes.Add(new Route { Name = name, RequestType = requestType, Handler = handler });
