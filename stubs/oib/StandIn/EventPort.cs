@@ -126,9 +126,8 @@ namespace Asm.As.Oib.StandIn
             }
             catch (Exception e)
             {
-                response.StatusCode = 500;
                 byte[] bytes = Encoding.UTF8.GetBytes(e.ToString());
-                try { response.OutputStream.Write(bytes, 0, bytes.Length); } catch (Exception) { }
+                try { response.StatusCode = 500; response.OutputStream.Write(bytes, 0, bytes.Length); } catch (Exception) { }
             }
             finally
             {

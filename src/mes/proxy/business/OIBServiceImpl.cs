@@ -905,12 +905,12 @@ namespace com.daltenor.mes.proxy.business
                                                                           null,
                                                                           null);
 
-                LogHandler.log(LogCategory, TraceEventType.Information, "java call to SendMessageByStationPath finished");
+                LogHandler.log(LogCategory, TraceEventType.Information, "java call to SendMessageByLinePathAllStations finished");
 
             }
             catch (Exception e)
             {
-                LogHandler.log(LogCategory, TraceEventType.Error, "java call to SendMessageByStationPath finished", e);
+                LogHandler.log(LogCategory, TraceEventType.Error, "java call to SendMessageByLinePathAllStations finished", e);
             }
 
         }
@@ -1002,13 +1002,13 @@ namespace com.daltenor.mes.proxy.business
                                                                              null);
 
                 LogHandler.log(LogCategory, TraceEventType.Information,
-                    "java call to SendMessageByStationPath finished with failure");
+                    "java call to SendMessageByStationPath finished");
 
                                              }
             catch (Exception e)
             {
                 LogHandler.log(LogCategory, TraceEventType.Error, 
-                    "java call to SendMessageByStationPath finished", e);
+                    "java call to SendMessageByStationPath finished with failure", e);
             }
         }
 
