@@ -21,6 +21,8 @@ namespace OibProxy.Tests
         public void FeederPlacedReachesTheMesConvertedOnItsChannel()
         {
             var time = new DateTime(2026, 12, 14, 8, 0, 0, DateTimeKind.Utc);
+            shared.Proxy.Push("SetupCenterNotifyPort", "FeederPlaced", new ScService.FeederPlacedReportRequest());
+            Assert.True(shared.Proxy.WaitFor("calling SetupCenterNotifyReceiver.FeederPlaced in eventHandler failed"), shared.Proxy.Output);
             int mark = shared.Mark();
             string reply = shared.Proxy.Push("SetupCenterNotifyPort", "FeederPlaced", new ScService.FeederPlacedReportRequest
             {
@@ -62,6 +64,12 @@ namespace OibProxy.Tests
             Assert.Equal("checked", Assert.Single(result.Messages).Message);
             Assert.Equal(new object[] { "PU1", 250, "B1" },
                          new object[] { result.PackagingUnit.UID, result.PackagingUnit.Quantity, result.PackagingUnit.BatchPackagingUnit.UID });
+
+            using (shared.Answer("GetPackagingUnitControlStatus", "<ArrayOfExternalControlResult><ExternalControlResult><resultState>2</resultState></ExternalControlResult></ArrayOfExternalControlResult>"))
+            {
+                results = shared.Proxy.Push<Sc.ExternalControlResult[]>("SetupCenterExternalControlPort", "GetPackagingUnitControlStatus", Locations().Take(1).ToArray());
+            }
+            Assert.Equal(2, Assert.Single(results).ResultState);
             Assert.True(shared.Proxy.Push<bool>("SetupCenterExternalControlPort", "Ping", null));
         }
 

@@ -86,7 +86,7 @@ namespace Daltenor.Oib
             public void ThreadFunction()
             {
                 // If no handler has been set, the event is logged as an error and dropped.
-                // Exceptions from LineChangeoverEvent are not caught on this thread.
+                // Exceptions from LineChangeoverEvent are logged on this thread.
                 if (_eventHandler == null)
                 {
                     LogHandler.log("dalteNor-OIB", TraceEventType.Error,
@@ -94,7 +94,14 @@ namespace Daltenor.Oib
                 }
                 else
                 {
-                    _eventHandler.LineChangeoverEvent(_request);
+                    try
+                    {
+                        _eventHandler.LineChangeoverEvent(_request);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Information, String.Format("LineChangeover could not be pushed to java receiver"), ex);
+                    }
                 }
             }
         }

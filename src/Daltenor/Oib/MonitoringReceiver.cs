@@ -274,7 +274,7 @@ namespace Daltenor.Oib
 
         /// <summary>
         /// Captures the handler at event time, like the station worker below. Handler exceptions on
-        /// this thread are not caught in this class.
+        /// this thread are logged, so they cannot end the process.
         /// </summary>
         private class BoardProcessedThread
         {
@@ -291,7 +291,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.BoardProcessedEventReceived(_request);
+                    try
+                    {
+                        _eventHandler.BoardProcessedEventReceived(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "BoardProcessedData failed", e);
+                    }
                 }
                 else
                 {
@@ -316,7 +324,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.StationEventReceived(_request);
+                    try
+                    {
+                        _eventHandler.StationEventReceived(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "StationEventArgs failed", e);
+                    }
                 }
                 else
                 {

@@ -128,8 +128,9 @@ namespace Daltenor.Oib
                 return;
             }
 
-            // Assumes both PackagingUnit objects are non-null; a null one throws here.
-            if (packagingUnitLocation.PackagingUnit.BatchPackagingUnit != null && result.PackagingUnit.BatchPackagingUnit == null)
+            // A result or location without a PackagingUnit is left as it is.
+            if (packagingUnitLocation.PackagingUnit != null && result.PackagingUnit != null
+                && packagingUnitLocation.PackagingUnit.BatchPackagingUnit != null && result.PackagingUnit.BatchPackagingUnit == null)
             {
                 result.PackagingUnit.BatchPackagingUnit = packagingUnitLocation.PackagingUnit.BatchPackagingUnit;
             }
@@ -137,7 +138,8 @@ namespace Daltenor.Oib
 
         /// <summary>
         /// Reflective copy matching public properties by name. String, int, long and bool values
-        /// are assigned; other property types recurse into the existing destination value.
+        /// are assigned; other class-typed properties, arrays aside, recurse into the existing
+        /// destination value.
         /// </summary>
         public void DeepCopy(Object sourceObject, Object destObject)
         {
@@ -172,7 +174,7 @@ namespace Daltenor.Oib
                                     destProperty.SetValue(destObject, sourceValue, null);
                                 }
                             }
-                            else if (!sourceType.IsArray)
+                            else if (!sourceProperty.PropertyType.IsArray && !sourceProperty.PropertyType.IsValueType)
                             {
                                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, sourceMember.Name + " is complex type ");
                                 if (sourceValue != null)

@@ -269,7 +269,15 @@ namespace Daltenor.Oib
                 // event rather than once at startup.
                 if (_eventHandler != null)
                 {
-                    _eventHandler.FeederPlaced(_request);
+                    try
+                    {
+                        _eventHandler.FeederPlaced(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "calling SetupCenterNotifyReceiver.FeederPlaced in eventHandler failed", e);
+                    }
                 }
                 else
                 {
@@ -295,7 +303,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.FeederRemoved(_request);
+                    try
+                    {
+                        _eventHandler.FeederRemoved(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "calling SetupCenterNotifyReceiver.FeederRemoved in eventHandler failed", e);
+                    }
                 }
                 else
                 {
@@ -321,7 +337,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.NewSetupActive(_request);
+                    try
+                    {
+                        _eventHandler.NewSetupActive(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "calling SetupCenterNotifyReceiver.NewSetupActive in eventHandler failed", e);
+                    }
                 }
                 else
                 {
@@ -347,7 +371,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.PackagingQuantityChanged(_request);
+                    try
+                    {
+                        _eventHandler.PackagingQuantityChanged(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "calling SetupCenterNotifyReceiver.PackagingQuantityChanged in eventHandler failed", e);
+                    }
                 }
                 else
                 {
@@ -373,7 +405,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.SetupChanged(_request);
+                    try
+                    {
+                        _eventHandler.SetupChanged(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "calling SetupCenterNotifyReceiver.SetupChanged in eventHandler failed", e);
+                    }
                 }
                 else
                 {
@@ -399,7 +439,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.PackagingUnitConsumed(_request);
+                    try
+                    {
+                        _eventHandler.PackagingUnitConsumed(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "calling SetupCenterNotifyReceiver.PackagingUnitConsumed in eventHandler failed", e);
+                    }
                 }
                 else
                 {
@@ -425,7 +473,15 @@ namespace Daltenor.Oib
             {
                 if (_eventHandler != null)
                 {
-                    _eventHandler.MaterialMoved(_request);
+                    try
+                    {
+                        _eventHandler.MaterialMoved(_request);
+                    }
+                    catch (Exception e)
+                    {
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Error,
+                                       "calling SetupCenterNotifyReceiver.MaterialMoved in eventHandler failed", e);
+                    }
                 }
                 else
                 {
