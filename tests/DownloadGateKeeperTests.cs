@@ -71,6 +71,7 @@ namespace OibProxy.Tests
                 var request = (VirtualInkspotBoardRequest)shared.WaitForMes("VirtualInkspotBoardRequest", mark).Args[0];
                 Assert.Equal("BC-4711", request.boardRequestData.board.barcode);
                 Assert.Equal("Line1.Station1", request.boardRequestData.position.machineName);
+                Assert.Equal("Pending", request.boardRequestResult.requestResult);
                 Assert.Equal(new[] { "Accepted", "x-out on panel 1" }, new[] { result.RequestResult, result.Reason });
                 Assert.Equal(new[] { "False bad mark", "True ok" }, result.VIHResult.SubPanelStates.Select(s => s.Place + " " + s.Reason));
             }
@@ -93,6 +94,7 @@ namespace OibProxy.Tests
                 RecipeFullPath = "Recipes.Recipe1",
                 BoardRequestResult = new Bgk.BoardRequestResult
                 {
+                    RequestResult = "Pending",
                     VIHResult = new Bgk.VirtualInkspotHandlingData
                     {
                         SubPanelStates = new[] { new Bgk.SubPanelState { PanelName = "P1", Place = true }, new Bgk.SubPanelState { PanelName = "P2", Place = true } },

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Asm.As.Oib.Monitoring.Proxy.Business.Objects;
 using com.daltenor.oib.linecontrol.data;
 using Xunit;
 
@@ -41,27 +42,45 @@ namespace OibProxy.Tests
             Assert.True(shared.Proxy.Count("error processing xml file, ") > errors, shared.Proxy.Output);
         }
 
-        [Fact]
-        public void MessageIsLoggedAsXmlAndExported()
+        [Theory]
+        [InlineData("true")]
+        [InlineData("false")]
+        public void MessageIsLoggedAsXmlAndExported(string xmlLogging)
         {
-            var settings = new Dictionary<string, string> { { "xmlLogging", "true" }, { "xmlExport", "true" } };
+            var settings = new Dictionary<string, string> { { "xmlLogging", xmlLogging }, { "xmlExport", "true" } };
             using (var proxy = new ProxyProcess(settings, "output"))
             {
                 Assert.True(proxy.WaitFor("Initialization completed"), proxy.Output);
                 proxy.Push("SiplaceProEventPort", "RecipeSecifiedForStation", DownloadGateKeeperTests.Download("Schedule1", 0, 1));
 
-                string output = Path.Combine(proxy.Folder, "output");
-                DateTime end = DateTime.Now.AddSeconds(20);
-                while (!Directory.GetFiles(output, "*_DownloadData.xml").Any() && DateTime.Now < end)
-                {
-                    Thread.Sleep(50);
-                }
-                string exported = Directory.GetFiles(output, "*_DownloadData.xml").FirstOrDefault();
-                Assert.True(exported != null, proxy.Output);
+                string exported = Exported(proxy, "DownloadData");
                 Assert.Matches(@"^\d+_\d+_DownloadData\.xml$", Path.GetFileName(exported));
                 Assert.Contains("<jobName>Order-1001</jobName>", File.ReadAllText(exported));
-                Assert.True(proxy.WaitFor("<jobName>Order-1001</jobName>"), proxy.Output);
+                Assert.True(xmlLogging == "false" || proxy.WaitFor("<jobName>Order-1001</jobName>"), proxy.Output);
+                Assert.Contains("<String>Line1.Station1</String>", File.ReadAllText(Exported(proxy, "LineChangeoverEventArgs")));
+
+                // a null entry in an array member is left out
+                proxy.Push("MonitoringReceiverPort", "BoardProcessed", new BoardProcessedData
+                {
+                    ProcessedBoards = new List<ProcessedBoard> { null, new ProcessedBoard { Barcode = "J25", StationTime = DateTime.UtcNow } }
+                });
+                string boards = File.ReadAllText(Exported(proxy, "BoardProcessedData"));
+                Assert.Contains("<barcode>J25</barcode>", boards);
+                Assert.DoesNotContain("write failed", boards);
             }
+        }
+
+        private static string Exported(ProxyProcess proxy, string type)
+        {
+            string output = Path.Combine(proxy.Folder, "output");
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!Directory.GetFiles(output, "*_" + type + ".xml").Any() && DateTime.Now < end)
+            {
+                Thread.Sleep(50);
+            }
+            string exported = Directory.GetFiles(output, "*_" + type + ".xml").FirstOrDefault();
+            Assert.True(exported != null, proxy.Output);
+            return exported;
         }
 
         /// <summary>

@@ -113,8 +113,7 @@ namespace com.daltenor.oib
 
         /// <summary>
         /// Reads the listen port and works out this machine's own address for the registration sent
-        /// in setInterfaceHost. Any failure leaves the remaining own values empty or 0, because the
-        /// exception is swallowed.
+        /// in setInterfaceHost. Any failure is logged and leaves the remaining own values empty or 0.
         /// </summary>
         public AdapterControl()
         {
@@ -145,9 +144,9 @@ namespace com.daltenor.oib
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, ipAddr.ToString());
                 _own_ip_address = ipAddr.ToString();
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                LogHandler.log("dalteNor-OIB", TraceEventType.Error, "ADAPTER: own connection parameter unknown", e);
             }
         }
 
@@ -233,8 +232,17 @@ namespace com.daltenor.oib
                 LogHandler.log("dalteNor-OIB", System.Diagnostics.TraceEventType.Error, "ADAPTER: iHapEventChannel.transparentProxy not created");
                 throw new Exception("ADAPTER: iHapEventChannel.transparentProxy not created");
             }
-            ((IAdapterNotify)eventHandler).setChannelName(_channelName);
-            ((IAdapterNotify)eventHandler).startup();
+            try
+            {
+                ((IAdapterNotify)eventHandler).setChannelName(_channelName);
+                ((IAdapterNotify)eventHandler).startup();
+            }
+            catch (Exception)
+            {
+                // closes the socket and, through the state-change listener, drops the map entry
+                closeHandler(eventHandler);
+                throw;
+            }
             return channelProducer;
         }
 
@@ -329,15 +337,16 @@ namespace com.daltenor.oib
             _hostName = hostName;
             _canonicalHostName = canonicalHostName;
 
+            OIBEvents eventHandler = null;
             try
             {
                 // Short-lived control channel: register this adapter, send the version list, then
                 // close the sink.
                 IhapEventChannel channelProducer = this.GetDataInterfaceConnection("interfaceControlChannel");
-                OIBEvents eventHandler = (OIBEvents)channelProducer.GetTransparentProxy();
+                eventHandler = (OIBEvents)channelProducer.GetTransparentProxy();
                 ((IAdapterNotify)eventHandler).RegisterAdapter(_own_daltenor_oib_adapter_port, _own_ip_address, _own_canonical_host_name, _own_host_name);
-                // Throws if OibClient is null; the catch below only logs, and the registration
-                // already sent stands.
+                // Throws if OibClient is null; the catch below closes the channel and reports the
+                // failure, and the registration already sent stands.
                 List<KeyValuePair<string, string>> proxyVersions = OibClient.GetOibProxyVersions();
                 List<KeyValue> versions = new List<KeyValue>();
                 foreach (KeyValue entry in productVersions)
@@ -359,7 +368,12 @@ namespace com.daltenor.oib
             }
             catch (Exception e)
             {
-                LogHandler.log("dalteNor-OIB", System.Diagnostics.TraceEventType.Verbose, "ADAPTER: setInterfaceHost() call failed", e);
+                LogHandler.log("dalteNor-OIB", System.Diagnostics.TraceEventType.Error, "ADAPTER: setInterfaceHost() call failed", e);
+                if (eventHandler != null)
+                {
+                    closeHandler(eventHandler);
+                }
+                throw;
             }
         }
 

@@ -96,9 +96,8 @@ namespace com.daltenor.oib
                 String objectName = fieldvalue.GetType().Name.Substring(0, fieldvalue.GetType().Name.Length - 2);
                 for (int i = 0; i < array.Length; i++)
                 {
-                    writeStart(objectName, true);
-                    writeStructure(array[i]);
-                    writeEnd(objectName, true, false);
+                    // Like a member: a null element writes nothing and a string its text.
+                    writeObject(objectName, array[i]);
                 }
                 // write e.g. "</boardLayers>"
                 if (!fieldName.Equals(""))
@@ -119,7 +118,7 @@ namespace com.daltenor.oib
 		    }
 		    else
 		    {
-			    PropertyInfo[] properties = clazz.GetProperties();
+			    PropertyInfo[] properties = clazz.GetProperties(BindingFlags.Public | BindingFlags.Instance);
 			    foreach (PropertyInfo propertyInfo in properties)
 			    {
 				    fieldList.Add(propertyInfo);
@@ -134,7 +133,7 @@ namespace com.daltenor.oib
 		    }
 		    else
 		    {
-                FieldInfo[] fields = clazz.GetFields();
+                FieldInfo[] fields = clazz.GetFields(BindingFlags.Public | BindingFlags.Instance);
 			    foreach (FieldInfo fieldInfo in fields)
 			    {
 				    fieldList.Add(fieldInfo);

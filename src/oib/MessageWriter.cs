@@ -123,19 +123,20 @@ namespace com.daltenor.oib {
             }
 
             string message = null;
+            string xml = null;
 
             if (xmlLogging) {
                 DaltenorXmlSerializer ser = new DaltenorXmlSerializer();
                 try {
-                    message = ser.serialize(outputObject).ToString();
+                    message = xml = ser.serialize(outputObject).ToString();
                 } catch (Exception ex) {
-                    Console.WriteLine(ex);
+                    LogHandler.log("dalteNor-OIB", TraceEventType.Error, "serializing data for " + eventType + " failed!", ex);
                     message = "serializing data for " + eventType + " failed!";
                 }
 
             } else {
-                // Without xmlLogging only a placeholder like "<DownloadData>..." is logged, and
-                // exported files hold that same text.
+                // Without xmlLogging only a placeholder like "<DownloadData>..." is logged; an
+                // exported file is serialized on its own below.
                 message = "<" + eventType + ">...";
             }
 
@@ -152,9 +153,14 @@ namespace com.daltenor.oib {
                     // Files are written only for the selected types and only while the counter is
                     // below 65535; after that export stops for good.
                     if (writeXmlForType.Contains(eventType) && counter < UInt16.MaxValue) {
+                        // Serialized here when xmlLogging is off or its serializing failed; a
+                        // failure then lands in the catch below and no file is written.
+                        if (xml == null) {
+                            xml = new DaltenorXmlSerializer().serialize(outputObject).ToString();
+                        }
                         using (Stream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                         using (StreamWriter sw = new StreamWriter(fileStream)) {
-                            sw.Write(message);
+                            sw.Write(xml);
                             sw.Flush();
                             sw.Close();
                         }
@@ -165,9 +171,7 @@ namespace com.daltenor.oib {
             }
 
             TimeSpan dauer = DateTime.Now - ts;
-            // Milliseconds is only the millisecond part of the TimeSpan, so durations of a second
-            // or more are logged too low.
-            LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "serializing message done in "+dauer.Milliseconds +" millies");
+            LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "serializing message done in "+(long)dauer.TotalMilliseconds +" millies");
         }
     }
 }

@@ -102,6 +102,7 @@ namespace com.daltenor.oib.boardgatekeeper.data
                 boardPath = boardRequestResult.BoardPath,
                 boardSide = boardRequestResult.BoardSide,
                 reason = boardRequestResult.Reason,
+                requestResult = boardRequestResult.RequestResult,
                 subPanelStates = get(boardRequestResult.VIHResult.SubPanelStates),
             };
         }

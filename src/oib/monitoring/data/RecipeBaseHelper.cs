@@ -6,10 +6,10 @@ namespace com.daltenor.oib.monitoring.data
     public abstract class RecipeBaseHelper : MonitoringDataHelper
     {
         /// <summary>
-        /// This is private and no other code here calls it. Subclasses use their own set instead,
-        /// so the station is not copied through this path.
+        /// Copies the station and the common monitoring fields; subclasses call it from their own
+        /// set.
         /// </summary>
-        private static void set(RecipeBase destination, Asm.As.Oib.Monitoring.Proxy.Business.BaseClasses.RecipeBase recipeBase)
+        protected static void set(RecipeBase destination, Asm.As.Oib.Monitoring.Proxy.Business.BaseClasses.RecipeBase recipeBase)
         {
             if (recipeBase == null)
                 return;

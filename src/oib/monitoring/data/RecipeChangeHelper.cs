@@ -35,8 +35,9 @@ namespace com.daltenor.oib.monitoring.data
             destination.stationTime = recipeChange.StationTime;
             destination.subConveyor = recipeChange.SubConveyor.ToString();
 
-            // The common monitoring fields are copied last, after the recipe-specific ones.
-            MonitoringDataHelper.set(destination, recipeChange);
+            // The station and the common monitoring fields are copied last, after the
+            // recipe-specific ones.
+            RecipeBaseHelper.set(destination, recipeChange);
         }
     }
 }
