@@ -26,11 +26,24 @@ namespace OibProxy.Tests
         public int ListenPort { get; private set; }
         public Dictionary<string, int> Ports { get; private set; }
 
+        public int Id
+        {
+            get { return process.Id; }
+        }
+
         /// <summary>
         /// Copies the program into a new folder, sets free ports and the given settings, creates
         /// the given sub-folders (./xml, ./output) and starts it.
         /// </summary>
-        public ProxyProcess(Dictionary<string, string> settings = null, params string[] folders)
+        public ProxyProcess(Dictionary<string, string> settings = null, params string[] folders) : this(null, settings, folders)
+        {
+        }
+
+        /// <summary>
+        /// The same, started from the sub-folder workingFolder (one of the folders), as a service
+        /// manager starts the program elsewhere.
+        /// </summary>
+        public ProxyProcess(string workingFolder, Dictionary<string, string> settings, params string[] folders)
         {
             string source = AppDomain.CurrentDomain.BaseDirectory;
             Folder = Path.Combine(Path.GetTempPath(), "oibproxy-tests", Guid.NewGuid().ToString("N"));
@@ -74,9 +87,9 @@ namespace OibProxy.Tests
             document.Save(config);
 
             process = new Process();
-            process.StartInfo = new ProcessStartInfo("mono", "OibProxy.exe")
+            process.StartInfo = new ProcessStartInfo("mono", Path.Combine(Folder, "OibProxy.exe"))
             {
-                WorkingDirectory = Folder,
+                WorkingDirectory = Path.Combine(Folder, workingFolder ?? ""),
                 UseShellExecute = false,
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -28,6 +29,11 @@ namespace OibProxy.Tests
             var data = (DownloadData)DownloadGateKeeperTests.WaitForMes(shared, "DownloadEvent", mark, d => ((DownloadData)d).jobName == "Xml-Job-1").Args[0];
             Assert.Equal("Line1.Station2", data.stationName);
             Assert.True(Gone(file), shared.Proxy.Output);
+
+            // names and paths beyond ASCII arrive as written
+            Drop("umlaut.xml", "<DownloadData><lineName>Line1</lineName><stationName>Line1.Station2</stationName>" +
+                "<conveyorLanes>Left</conveyorLanes><jobName>Xml-Größe-ü</jobName></DownloadData>");
+            DownloadGateKeeperTests.WaitForMes(shared, "DownloadEvent", mark, d => ((DownloadData)d).jobName == "Xml-Größe-ü");
         }
 
         [Fact]
@@ -35,10 +41,25 @@ namespace OibProxy.Tests
         {
             int errors = shared.Proxy.Count("error processing xml file, ");
             string unknown = Drop("unknown.xml", "<Unknown><a>1</a></Unknown>");
-            string broken = Drop("broken.xml", "<BoardProcessedData> this is not xml");
+            Assert.True(Gone(unknown), shared.Proxy.Output);
+            Assert.DoesNotContain("unknown.xml", OpenFiles(shared.Proxy.Id));
 
-            Assert.True(Gone(unknown) && Gone(broken), shared.Proxy.Output);
+            string broken = Drop("broken.xml", "<BoardProcessedData> this is not xml");
+            string text = Drop("text.xml", "no markup here");
+            string declaration = Drop("declaration.xml", "<?xml version=\"1.0\"?>");
+
+            Assert.True(Gone(broken) && Gone(text) && Gone(declaration), shared.Proxy.Output);
             Assert.True(shared.Proxy.Count("error processing xml file, ") > errors, shared.Proxy.Output);
+        }
+
+        [Fact]
+        public void XmlFolderBesideTheProgramIsWatchedWhenStartedElsewhere()
+        {
+            using (var proxy = new ProxyProcess("elsewhere", null, "xml", "elsewhere"))
+            {
+                Assert.True(proxy.WaitFor("Initialization completed"), proxy.Output);
+                Assert.Contains("directory ./xml exists, start scanning", proxy.Output);
+            }
         }
 
         [Fact]
@@ -74,6 +95,17 @@ namespace OibProxy.Tests
             File.WriteAllText(temp, text);
             File.Move(temp, file);
             return file;
+        }
+
+        /// <summary>
+        /// The files the process holds open, as /proc lists them.
+        /// </summary>
+        private static string OpenFiles(int id)
+        {
+            var ls = Process.Start(new ProcessStartInfo("ls", "-l /proc/" + id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = ls.StandardOutput.ReadToEnd();
+            ls.WaitForExit();
+            return text;
         }
 
         private static bool Gone(string file)

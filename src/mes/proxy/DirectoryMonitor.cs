@@ -76,31 +76,30 @@ namespace com.daltenor.mes.proxy
                             }
 
                             String xmlString = "";
+                            // The reader is closed on every path, so the file can be deleted.
                             if (File.Exists(files[i]))
+                            using (StreamReader sr = new StreamReader(files[i], Encoding.Default))
                             {
-                                StreamReader sr = new StreamReader(files[i], Encoding.Default);
                                 xmlString = sr.ReadToEnd();
                                 // Everything before the first '<' is dropped, such as a byte order
-                                // mark or stray text. A file with no '<' makes idx -1, Substring
-                                // throws, and the outer catch logs and sleeps. That file is not
-                                // deleted in this pass and is tried again on the next one.
-                                int idx = xmlString.IndexOf("<");
+                                // mark or stray text. A file with no '<' is kept whole, is tried
+                                // once like any other text below and is deleted.
+                                int idx = Math.Max(xmlString.IndexOf("<"), 0);
                                 xmlString = xmlString.Substring(idx);
                                 // Declarations and comments ahead of the root are skipped so the
                                 // root element comes first. Example: "<?xml version='1.0'?><!-- x
                                 // --><DownloadData>" becomes "<DownloadData>". Searching from
                                 // index 1 moves past the current '<'. A file holding only a
-                                // declaration ends with idx -1 and throws.
-                                while (xmlString.StartsWith("<?") || xmlString.StartsWith("<!--"))
+                                // declaration stops at it, matches no root and is deleted.
+                                while ((xmlString.StartsWith("<?") || xmlString.StartsWith("<!--")) && xmlString.IndexOf("<", 1) > 0)
                                 {
                                     idx = xmlString.IndexOf("<",1);
                                     xmlString = xmlString.Substring(idx);
                                 }
                                 sr.BaseStream.Seek(idx, SeekOrigin.Begin);
                                 sr.BaseStream.Position = idx;
-                                // ASCII encoding turns every character above 127 into '?'.
-                                // Non-ASCII text in names or paths reaches the receivers altered.
-                                Byte[] byteArray = Encoding.ASCII.GetBytes(xmlString);
+                                // UTF-8 keeps non-ASCII text in names and paths as it was read.
+                                Byte[] byteArray = Encoding.UTF8.GetBytes(xmlString);
                                 MemoryStream stream = new MemoryStream(byteArray);
                                 StreamReader read = new StreamReader(stream);
                                 sr.BaseStream.Seek(idx, SeekOrigin.Begin);

@@ -18,16 +18,16 @@ namespace com.daltenor.mes.proxy
 
         public StatisticWorker()
         {
-            // This names the thread that constructs the worker, not the thread that later runs
-            // DoWork.
-            Thread.CurrentThread.Name = "StatisticThread";
         }
 
         public void DoWork()
         {
+            // This names the thread that runs the worker, not the one that constructed it.
+            Thread.CurrentThread.Name = "StatisticThread";
             while (!_shouldStop)
             {
-                // A fresh Process object is taken each pass so memory and CPU figures are current.
+                // A fresh Process object is taken each pass so memory and CPU figures are current;
+                // it is disposed once the pass has logged them.
                 Process currentProcess = Process.GetCurrentProcess();
                 System.Diagnostics.ProcessThreadCollection threads = currentProcess.Threads;
 
@@ -62,6 +62,7 @@ namespace com.daltenor.mes.proxy
                     }
                 }
                 LogHandler.log(Constants.LOGGER, TraceEventType.Information, statistic);
+                currentProcess.Dispose();
 
                 // A stop request takes effect only after this sleep ends, so stopping can take up
                 // to a minute.

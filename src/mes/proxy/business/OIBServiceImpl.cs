@@ -256,8 +256,9 @@ namespace com.daltenor.mes.proxy.business
             {
                 return PackagingUnitResultHelper.get(OibSetupCenterAccess.Update(PackagingUnitHelper.get(packagingUnits)));
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogHandler.log(LogCategory, TraceEventType.Error, ".NET call to SetupCenter.Update failed", e);
                 return null;
             }
         }
@@ -268,8 +269,9 @@ namespace com.daltenor.mes.proxy.business
             {
                 return PackagingUnitResultHelper.get(OibSetupCenterAccess.Get(PackagingUnitHelper.get(packagingUnits)));
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogHandler.log(LogCategory, TraceEventType.Error, ".NET call to SetupCenter.Get failed", e);
                 return null;
             }
         }
@@ -280,8 +282,9 @@ namespace com.daltenor.mes.proxy.business
             {
                 return PackagingUnitResultHelper.get(OibSetupCenterAccess.Create(PackagingUnitHelper.get(packagingUnits)));
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogHandler.log(LogCategory, TraceEventType.Error, ".NET call to SetupCenter.Create failed", e);
                 return null;
             }
         }
@@ -296,25 +299,24 @@ namespace com.daltenor.mes.proxy.business
         {
             try
             {
-                // Exceptions are swallowed without logging. A failed activation leaves no trace
-                // here.
+                // As in Lock, a failure is logged and not passed on.
                 OibSetupCenterAccess.Activate(ComponentLocationHelper.get(componentLocations));
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                
+                LogHandler.log(LogCategory, TraceEventType.Error, ".NET call to SetupCenter.Activate failed", e);
             }
         }
         public void Deactivate(ComponentLocation[] componentLocations, string reason)
         {
             try
             {
-                // Exceptions are swallowed without logging, as in Activate.
+                // A failure is logged and not passed on, as in Activate.
                 OibSetupCenterAccess.Deactivate(ComponentLocationHelper.get(componentLocations), reason);
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                LogHandler.log(LogCategory, TraceEventType.Error, ".NET call to SetupCenter.Deactivate failed", e);
             }
         }
         public void Lock(PackagingUnit[] puIDs, string reason)

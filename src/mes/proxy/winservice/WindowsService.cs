@@ -137,6 +137,9 @@ namespace com.daltenor.mes.proxy.winservice
         /// </summary>
         protected override void OnStart(string[] args)
         {
+            // A service starts in the system folder; ./xml and ./output are the folders beside the
+            // program.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             InitService();
             base.OnStart(args);
         }
