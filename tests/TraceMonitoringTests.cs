@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using com.daltenor.artes.ihap;
+using MesStandIn;
 using Xunit;
 using Mon = Asm.As.Oib.Monitoring.Proxy.Business.Objects;
 using MonDom = com.daltenor.oib.monitoring.data;
 using Trc = www.siplace.com.OIB._2009._03.Traceability.Contracts.Data;
 using TrcDom = com.daltenor.oib.traceability.data;
+using Sc = www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data;
 
 namespace OibProxy.Tests
 {
@@ -49,6 +55,68 @@ namespace OibProxy.Tests
                     Assert.True(shared.Proxy.Push<bool>("TraceServicePort", "TraceabilityData", new Trc.TraceabilityData { BoardID = "BRD-20" }));
                 }
                 Assert.True(WaitForMore(notice, before), shared.Proxy.Output);
+            }
+        }
+
+        [Fact]
+        public void FaultAnswersOfTheMesAreFailuresAndCloseTheirChannels()
+        {
+            var mes = new TcpListener(IPAddress.Loopback, 0);
+            mes.Start();
+            new Thread(() => AnswerFaults(mes)) { IsBackground = true }.Start();
+            try
+            {
+                using (var proxy = new ProxyProcess())
+                {
+                    Assert.True(proxy.WaitFor("Initialization completed"), proxy.Output);
+                    proxy.WaitFor("OibBoardGateKeeperEvents: started");
+                    MesCaller.Call("localhost", proxy.ListenPort, "setInterfaceHost", ((IPEndPoint)mes.LocalEndpoint).Port, "127.0.0.1", "localhost", Environment.MachineName);
+                    Assert.True(proxy.WaitFor("ADAPTER: interfaceControlChannel#0 connectionClosed"), proxy.Output);
+
+                    Assert.True(proxy.Push<bool>("TraceServicePort", "TraceabilityData", new Trc.TraceabilityData { BoardID = "BRD-22" }));
+                    Assert.True(proxy.WaitFor("OperatorNotification: TraceDataRejected 'Die letzte Station wurde gestoppt"), proxy.Output);
+                    var results = proxy.Push<Sc.ExternalControlResult[]>("SetupCenterExternalControlPort", "GetPackagingUnitControlStatus", SetupCenterReportTests.Locations());
+                    Assert.All(results, r => Assert.Equal(2, r.ResultState));
+                }
+            }
+            finally
+            {
+                mes.Stop();
+            }
+        }
+
+        /// <summary>
+        /// A data interface that answers setChannelName and a fault to every other call.
+        /// </summary>
+        private static void AnswerFaults(TcpListener mes)
+        {
+            try
+            {
+                while (true)
+                {
+                    using (TcpClient client = mes.AcceptTcpClient())
+                    {
+                        var input = new IhapInputStream(client.GetStream());
+                        var output = new IhapOutputStream(client.GetStream());
+                        try
+                        {
+                            while (true)
+                            {
+                                if (input.readBoolean()) continue;
+                                string name = input.readCall().getOverloadMethodName();
+                                if (name == "setChannelName") output.writeSuccessReply(null);
+                                else output.writeFaultReply(FaultCode.APP_METHOD_ERROR, new Exception(name + " refused"));
+                                output.Flush();
+                            }
+                        }
+                        catch (IOException)
+                        {
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
             }
         }
 

@@ -144,8 +144,10 @@ namespace com.daltenor.mes.proxy.sockets
                     return new ReturnMessage(this.GetHashCode(), args, 0, msg.LogicalCallContext, msg);
                 } else if (msg.MethodName.Equals("shutdown")  ) {
                     // Order matters: closing first sets the flag that ends the alive loop, and
-                    // only then are listeners told.
-                    shutdown();
+                    // only then are listeners told. Closing waits for a ping being written.
+                    lock (lockObject) {
+                        shutdown();
+                    }
                     stopAliveThread();
                     connectionClosed();
                     return new ReturnMessage(null, args, 0, msg.LogicalCallContext, msg);
@@ -172,7 +174,7 @@ namespace com.daltenor.mes.proxy.sockets
 
         /// <summary>
         /// Writes one call and blocks for its reply under lockObject. Any failure, including a
-        /// fault reply, is logged and shuts the channel, and null is returned instead of throwing.
+        /// fault reply, is logged, shuts the channel, tells the listeners and is thrown on.
         /// </summary>
         private Object sendCall(MethodInfo method, Object[] args) {
             lock (lockObject) {
@@ -202,6 +204,8 @@ namespace com.daltenor.mes.proxy.sockets
                     //failed sending event: reset
                     LogHandler.log("dalteNor-OIB", TraceEventType.Error, "Error while sending event call on " + channelName + ":" + e1.Message + "\n" + e1.StackTrace);
                     shutdown();
+                    connectionClosed();
+                    throw;
                 }
 
                 return returnValue;

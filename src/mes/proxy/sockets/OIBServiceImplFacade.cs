@@ -107,7 +107,7 @@ namespace com.daltenor.mes.proxy.sockets
 
         public bool isConnected()
         {
-            return _client.Client.Connected;
+            return _client.Client != null && _client.Client.Connected;
         }
 
         public string getName()
@@ -385,6 +385,7 @@ namespace com.daltenor.mes.proxy.sockets
                 {
                     LogHandler.log("dalteNor-OIB", TraceEventType.Error, "Error while sending event call for " + this.getName() + " . " + e.Message + "\n" + e.StackTrace);
                     this.shutdown();
+                    throw;
                 }
 
                 return returnValue;

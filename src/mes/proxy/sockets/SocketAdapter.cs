@@ -18,14 +18,17 @@ namespace com.daltenor.mes.proxy.sockets
 
         public void ClientDisconnected(IhapHandler iHapHandler)
         {
-            for (int i = _channels.Count - 1; i >= 0; i--)
+            lock (_channels)
             {
-                IhapHandler socketObject = (IhapHandler)_channels[i];
-                if (socketObject == iHapHandler)
+                for (int i = _channels.Count - 1; i >= 0; i--)
                 {
-                    _channels[i].shutdown();
-                    _channels.RemoveAt(i);
-                    LogHandler.log("dalteNor-OIB", TraceEventType.Information, "Remove socket connection.");
+                    IhapHandler socketObject = (IhapHandler)_channels[i];
+                    if (socketObject == iHapHandler)
+                    {
+                        _channels[i].shutdown();
+                        _channels.RemoveAt(i);
+                        LogHandler.log("dalteNor-OIB", TraceEventType.Information, "Remove socket connection.");
+                    }
                 }
             }
             LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "Nr of active connections: " + _channels.Count);
@@ -78,7 +81,10 @@ namespace com.daltenor.mes.proxy.sockets
                 channel.setAdapterControl(_adapterControl);
                 channel.ClientDisconnected += this.ClientDisconnected;
 
-                _channels.Add(channel);
+                lock (_channels)
+                {
+                    _channels.Add(channel);
+                }
             }
 
         }
@@ -93,18 +99,21 @@ namespace com.daltenor.mes.proxy.sockets
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, "registered incoming socket connections: " + _channels.Count);
                 try
                 {
-                    for (int index = _channels.Count - 1; index >= 0; index--)
+                    lock (_channels)
                     {
-                        IhapHandler channel = _channels[index];
-                        if (!channel.isConnected())
+                        for (int index = _channels.Count - 1; index >= 0; index--)
                         {
-                            LogHandler.log("dalteNor-OIB", TraceEventType.Information, "remove disconnected incoming socket connection for " + channel.getName());
-                            _channels.Remove(channel);
-                            needModification = true;
-                        }
-                        else
-                        {
-                            LogHandler.log("dalteNor-OIB", TraceEventType.Information, channel.getName() + " channel last used: " + new DateTime(channel.getLastCall()));
+                            IhapHandler channel = _channels[index];
+                            if (!channel.isConnected())
+                            {
+                                LogHandler.log("dalteNor-OIB", TraceEventType.Information, "remove disconnected incoming socket connection for " + channel.getName());
+                                _channels.Remove(channel);
+                                needModification = true;
+                            }
+                            else
+                            {
+                                LogHandler.log("dalteNor-OIB", TraceEventType.Information, channel.getName() + " channel last used: " + new DateTime(channel.getLastCall()));
+                            }
                         }
                     }
                     if (needModification)
@@ -117,7 +126,13 @@ namespace com.daltenor.mes.proxy.sockets
                     LogHandler.log("dalteNor-OIB", TraceEventType.Information, "service channel listing interrupted");
                 }
 
-                Thread.Sleep(60000);
+                lock (_channels)
+                {
+                    if (!_isShutdown)
+                    {
+                        Monitor.Wait(_channels, 60000);
+                    }
+                }
             }
         }
 
@@ -127,14 +142,18 @@ namespace com.daltenor.mes.proxy.sockets
             try
             {
                 _listener.Stop();
-                foreach (IhapHandler socketObject in _channels)
+                lock (_channels)
                 {
-                    if (socketObject.isConnected())
+                    Monitor.PulseAll(_channels);
+                    foreach (IhapHandler socketObject in _channels)
                     {
-                        socketObject.shutdown();
+                        if (socketObject.isConnected())
+                        {
+                            socketObject.shutdown();
+                        }
                     }
+                    _channels.Clear();
                 }
-                _channels.Clear();
             }
             catch
             {
