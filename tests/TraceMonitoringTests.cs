@@ -70,7 +70,8 @@ namespace OibProxy.Tests
                 {
                     Assert.True(proxy.WaitFor("Initialization completed"), proxy.Output);
                     proxy.WaitFor("OibBoardGateKeeperEvents: started");
-                    MesCaller.Call("localhost", proxy.ListenPort, "setInterfaceHost", ((IPEndPoint)mes.LocalEndpoint).Port, "127.0.0.1", "localhost", Environment.MachineName);
+                    var fault = Assert.Throws<MesFaultException>(() => MesCaller.Call("localhost", proxy.ListenPort, "setInterfaceHost", ((IPEndPoint)mes.LocalEndpoint).Port, "127.0.0.1", "localhost", Environment.MachineName));
+                    Assert.Contains("RegisterAdapter refused", fault.Message);
                     Assert.True(proxy.WaitFor("ADAPTER: interfaceControlChannel#0 connectionClosed"), proxy.Output);
 
                     Assert.True(proxy.Push<bool>("TraceServicePort", "TraceabilityData", new Trc.TraceabilityData { BoardID = "BRD-22" }));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 
 namespace com.daltenor.artes.ihap
 {
@@ -7,6 +8,7 @@ namespace com.daltenor.artes.ihap
     /// A broken iHap stream. Reading past the end of the stream gives the message
     /// "expected ... at end of file".
     /// </summary>
+    [Serializable]
     public class IhapProtocolException : IOException
     {
         public IhapProtocolException(string message)
@@ -16,6 +18,11 @@ namespace com.daltenor.artes.ihap
 
         public IhapProtocolException(string message, Exception innerException)
             : base(message, innerException)
+        {
+        }
+
+        protected IhapProtocolException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
     }
