@@ -120,16 +120,16 @@ namespace Daltenor.Oib
                     // times are also converted to UTC, so both sides compare on the same base.
                     // Example: with 24 hours configured at 10:00 local, any board stamped before
                     // 10:00 on the previous day counts as old.
-                    DateTime now = DateTime.Now.Add(new TimeSpan(-boardProcessedMaxAge.Ticks));
-                    DateTime now2 = now.ToUniversalTime();
+                    DateTime oldest = DateTime.Now.Add(new TimeSpan(-boardProcessedMaxAge.Ticks));
+                    DateTime oldestUtc = oldest.ToUniversalTime();
                     // The loop does not stop at the first old board, so every old board gets its
                     // own verbose log line. A null board collection throws here and the event is
                     // dropped by the outer catch.
                     foreach (ProcessedBoard pb in args.BoardProcessedData.ProcessedBoards)
                     {
-                        if (pb.StationTime.ToUniversalTime().Ticks < now2.Ticks)
+                        if (pb.StationTime.ToUniversalTime().Ticks < oldestUtc.Ticks)
                         {
-                            LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "found old BoardProcessedEvent from " + pb.StationTime.ToUniversalTime().ToString() + ", oldest message to be processed is " + now2.ToString());
+                            LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "found old BoardProcessedEvent from " + pb.StationTime.ToUniversalTime().ToString() + ", oldest message to be processed is " + oldestUtc.ToString());
                             found = true;
                         }
                     }
@@ -171,11 +171,11 @@ namespace Daltenor.Oib
                 // Single composite, so there is no loop. The event is kept or dropped as a whole.
                 if (stationEventMaxAge.Ticks > 0)
                 {
-                    DateTime now = DateTime.Now.Add(new TimeSpan(-stationEventMaxAge.Ticks));
-                    DateTime now2 = now.ToUniversalTime();
+                    DateTime oldest = DateTime.Now.Add(new TimeSpan(-stationEventMaxAge.Ticks));
+                    DateTime oldestUtc = oldest.ToUniversalTime();
                     // A null composite skips the age check and is still passed to the conversion
                     // helper.
-                    if (args.StationEventComposite != null && args.StationEventComposite.StationTime.ToUniversalTime().Ticks < now2.Ticks)
+                    if (args.StationEventComposite != null && args.StationEventComposite.StationTime.ToUniversalTime().Ticks < oldestUtc.Ticks)
                     {
                         LogHandler.log("dalteNor-OIB", TraceEventType.Information, "ignore StationEvent because its time '"+ args.StationEventComposite.StationTime.ToUniversalTime() + "' is older than configured time " + stationEventMaxAge.ToString());
                         return;
@@ -242,13 +242,13 @@ namespace Daltenor.Oib
         /// <summary>
         /// Same as the station overload: converted data, forwarded without an age check.
         /// </summary>
-        public void BoardProcesseDataReceived(BoardProcessedData sea)
+        public void BoardProcesseDataReceived(BoardProcessedData boardProcessedData)
         {
             try
             {
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, "BoardProcessedData");
 
-                var thread = new BoardProcessedThread(_eventHandler, sea);
+                var thread = new BoardProcessedThread(_eventHandler, boardProcessedData);
                 var t = new Thread(thread.ThreadFunction); // must be a non UI-Thread 
                 t.Start();
             }
