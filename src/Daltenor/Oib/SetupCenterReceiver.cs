@@ -53,7 +53,7 @@ namespace Daltenor.Oib
             oibSetupCenterEvents.MaterialMoved += SetupCenterMaterialMoved;
 
             // Health reports are only logged, never forwarded to the event handler.
-            oibSetupCenterEvents.SubscriptionHealthStatus += MonitoringSubscriptionHealthStatus;
+            oibSetupCenterEvents.SubscriptionHealthStatus += SetupCenterSubscriptionHealthStatus;
         }
 
         public void Start()
@@ -207,7 +207,7 @@ namespace Daltenor.Oib
         /// Called for periodic queue checks. The whole body is guarded so a malformed status report
         /// is logged instead of escaping into the subscription callback.
         /// </summary>
-        private void MonitoringSubscriptionHealthStatus(object sender, OibServiceStatusEventArgs e)
+        private void SetupCenterSubscriptionHealthStatus(object sender, OibServiceStatusEventArgs e)
         {
             try
             {
