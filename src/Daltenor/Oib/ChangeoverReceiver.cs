@@ -46,10 +46,10 @@ namespace Daltenor.Oib
                 // args.Line is read before the conversion. If it is null, the catch logs the
                 // failure and the event is dropped.
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, String.Format("Changeover completed for line '{0}'", args.Line.Name));
-                com.daltenor.oib.setupcenter.data.LineChangeoverEventArgs requestHandler = LineChangeoverEventHelper.get(args);
+                com.daltenor.oib.setupcenter.data.LineChangeoverEventArgs lineChangeoverEventArgs = LineChangeoverEventHelper.get(args);
                 // _eventHandler is read now, not when the thread runs. A handler set after this
                 // point is not used for this event.
-                var lineChangeoverThread = new LineChangeoverThread(_eventHandler, requestHandler);
+                var lineChangeoverThread = new LineChangeoverThread(_eventHandler, lineChangeoverEventArgs);
                 // The thread is a foreground thread, so a slow LineChangeoverEvent call can keep
                 // the process from exiting.
                 var thread = new Thread(lineChangeoverThread.ThreadFunction);
