@@ -124,8 +124,7 @@ namespace Daltenor.Oib
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, "BoardGateKeeperReceiver.VirtualInkspotData from xml-file");
                 if (_eventHandler != null)
                 {
-                    BoardRequestResult requestResult = _eventHandler.VirtualInkspotBoardRequest(requestData);
-                    requestData.boardRequestResult = requestResult;
+                    requestData.boardRequestResult = _eventHandler.VirtualInkspotBoardRequest(requestData);
                     return;
                 }
 

@@ -68,8 +68,7 @@ namespace Daltenor.Oib
         /// </summary>
         internal com.daltenor.oib.setupcenter.data.LineChangeoverEventArgs getCurrentLineProductionData()
         {
-            com.daltenor.oib.setupcenter.data.LineChangeoverEventArgs lineProductionData = LineChangeoverEventHelper.get(_changeoverManager.GetCurrentLineProductionData());
-            return lineProductionData;
+            return LineChangeoverEventHelper.get(_changeoverManager.GetCurrentLineProductionData());
         }
 
         public class LineChangeoverThread

@@ -206,8 +206,7 @@ namespace Daltenor.Oib
             {
                 // Requests replacement packaging units for the given locations; the result is
                 // returned without filling in any fields.
-                var result = _eventHandler.GetNewPackagingUnitData(packagingUnitLocations);
-                return result;
+                return _eventHandler.GetNewPackagingUnitData(packagingUnitLocations);
             }
             catch (Exception)
             {
