@@ -158,9 +158,7 @@ namespace com.daltenor.mes.proxy.sockets
                     return new ReturnMessage(null, args, 0, msg.LogicalCallContext, msg);
                 }
 
-                Object result = null;
-
-                result = sendCall(method, args);
+                Object result = sendCall(method, args);
 
                 return new ReturnMessage(result, args, 0, msg.LogicalCallContext, msg);
             } catch (TargetInvocationException ex) {

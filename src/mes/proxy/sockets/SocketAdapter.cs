@@ -22,7 +22,7 @@ namespace com.daltenor.mes.proxy.sockets
             {
                 for (int i = _channels.Count - 1; i >= 0; i--)
                 {
-                    IhapHandler socketObject = (IhapHandler)_channels[i];
+                    IhapHandler socketObject = _channels[i];
                     if (socketObject == iHapHandler)
                     {
                         _channels[i].shutdown();
