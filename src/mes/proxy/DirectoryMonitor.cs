@@ -119,52 +119,52 @@ namespace com.daltenor.mes.proxy
                                     if (xmlString.Contains("MaterialMovedReport"))
                                     {
                                         serializer = new XmlSerializer(typeof (MaterialMovedReport));
-                                        objResult = (MaterialMovedReport) serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("StationEventComposite"))
                                     {
                                         serializer = new XmlSerializer(typeof (StationEventComposite));
-                                        objResult = (StationEventComposite)serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("BoardProcessedData"))
                                     {
                                         serializer = new XmlSerializer(typeof (BoardProcessedData));
-                                        objResult = (BoardProcessedData) serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("FeederPlacedReport"))
                                     {
                                         serializer = new XmlSerializer(typeof(FeederPlacedReport));
-                                        objResult = (FeederPlacedReport)serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("TraceabilityData"))
                                     {
                                         serializer = new XmlSerializer(typeof (TraceabilityData));
-                                        objResult = (TraceabilityData) serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("ArrayOfPackagingUnitLocation"))
                                     {
                                         serializer = new XmlSerializer(typeof (PackagingUnitLocation[]));
-                                        objResult = (PackagingUnitLocation[]) serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("DownloadData"))
                                     {
                                         serializer = new XmlSerializer(typeof(DownloadData));
-                                        objResult = (DownloadData)serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("PackagingUnitConsumedReport"))
                                     {
                                         serializer = new XmlSerializer(typeof(PackagingUnitConsumedReport));
-                                        objResult = (PackagingUnitConsumedReport)serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("LineChangeoverEventArgs"))
                                     {
                                         serializer = new XmlSerializer(typeof(LineChangeoverEventArgs));
-                                        objResult = (LineChangeoverEventArgs)serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                     else if (xmlString.Contains("VirtualInkspotBoardRequest"))
                                     {
                                         serializer = new XmlSerializer(typeof(com.daltenor.oib.boardgatekeeper.data.VirtualInkspotBoardRequest));
-                                        objResult = (com.daltenor.oib.boardgatekeeper.data.VirtualInkspotBoardRequest)serializer.Deserialize(read);
+                                        objResult = serializer.Deserialize(read);
                                     }
                                 }
                                 catch (Exception any) 
