@@ -15,8 +15,6 @@ using com.daltenor.oib.traceability.service;
 using com.daltenor.oib.traceability.data;
 using com.daltenor.oib.boardgatekeeper.service;
 using com.daltenor.oib.boardgatekeeper.data;
-using ISiplaceSetupCenterNotifyForJava = com.daltenor.oib.setupcenter.service.ISiplaceSetupCenterNotify;
-using ISetupCenterExternalControlForJava = com.daltenor.oib.setupcenter.service.ISetupCenterExternalControl;
 
 namespace com.daltenor.mes.proxy.business
 {
@@ -108,7 +106,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("FeederPlacedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).FeederPlaced(_request);
+                eventHandler.FeederPlaced(_request);
             }
             catch (Exception e)
             {
@@ -119,7 +117,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             // An empty response is returned whether or not forwarding succeeded. The sender never
@@ -139,7 +137,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("FeederRemovedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).FeederRemoved(_request);
+                eventHandler.FeederRemoved(_request);
             }
             catch (Exception e)
             {
@@ -150,7 +148,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             // As with FeederPlaced, the response is empty even when forwarding failed.
@@ -169,7 +167,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("MessagesReceivedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).MessagesReceived(_request);
+                eventHandler.MessagesReceived(_request);
             }
             catch (Exception e)
             {
@@ -180,7 +178,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.MessagesReceivedResponse();
@@ -198,7 +196,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("NewSetupActiveChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).NewSetupActive(_request);
+                eventHandler.NewSetupActive(_request);
             }
             catch (Exception e)
             {
@@ -209,7 +207,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.NewSetupActiveResponse();
@@ -227,7 +225,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("PackagingQuantityChangedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).PackagingQuantityChanged(_request);
+                eventHandler.PackagingQuantityChanged(_request);
             }
             catch (Exception e)
             {
@@ -238,7 +236,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.PackagingQuantityChangedResponse();
@@ -256,7 +254,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("SetupChangedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).SetupChanged(_request);
+                eventHandler.SetupChanged(_request);
             }
             catch (Exception e)
             {
@@ -267,7 +265,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.SetupChangedResponse();
@@ -285,7 +283,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("MaterialReorderedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).MaterialReordered(_request);
+                eventHandler.MaterialReordered(_request);
             }
             catch (Exception e)
             {
@@ -296,7 +294,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.MaterialReorderedResponse();
@@ -314,7 +312,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("PackagingUnitConsumedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).PackagingUnitConsumed(_request);
+                eventHandler.PackagingUnitConsumed(_request);
             }
             catch (Exception e)
             {
@@ -325,7 +323,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.PackagingUnitConsumedResponse();
@@ -343,7 +341,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("MaterialMovedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).MaterialMoved(_request);
+                eventHandler.MaterialMoved(_request);
             }
             catch (Exception e)
             {
@@ -354,7 +352,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.MaterialMovedResponse();
@@ -372,7 +370,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("TablePlacedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).TablePlaced(_request);
+                eventHandler.TablePlaced(_request);
             }
             catch (Exception e)
             {
@@ -383,7 +381,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.TablePlacedResponse();
@@ -401,7 +399,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("TableRemovedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).TableRemoved(_request);
+                eventHandler.TableRemoved(_request);
             }
             catch (Exception e)
             {
@@ -412,7 +410,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.TableRemovedResponse();
@@ -430,7 +428,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("PackagingUnitCreatedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).PackagingUnitCreated(_request);
+                eventHandler.PackagingUnitCreated(_request);
             }
             catch (Exception e)
             {
@@ -441,7 +439,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.PackagingUnitCreatedResponse();
@@ -459,7 +457,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("PackagingUnitUpdatedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).PackagingUnitUpdated(_request);
+                eventHandler.PackagingUnitUpdated(_request);
             }
             catch (Exception e)
             {
@@ -470,7 +468,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.PackagingUnitUpdatedResponse();
@@ -488,7 +486,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("PackagingUnitDeletedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).PackagingUnitDeleted(_request);
+                eventHandler.PackagingUnitDeleted(_request);
             }
             catch (Exception e)
             {
@@ -499,7 +497,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.PackagingUnitDeletedResponse();
@@ -517,7 +515,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("LockStateChangedChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).LockStateChanged(_request);
+                eventHandler.LockStateChanged(_request);
             }
             catch (Exception e)
             {
@@ -528,7 +526,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.LockStateChangedResponse();
@@ -546,7 +544,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("SpliceChainSplitChannel");
-                ((ISiplaceSetupCenterNotifyForJava)eventHandler).SpliceChainSplit(_request);
+                eventHandler.SpliceChainSplit(_request);
             }
             catch (Exception e)
             {
@@ -557,7 +555,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Service.SpliceChainSplitResponse();
@@ -595,7 +593,7 @@ namespace com.daltenor.mes.proxy.business
                 CheckInData _checkInData = CheckInDataHelper.get(checkInData);
                 // The receiver's string is returned unchanged as the check-in result. The finally
                 // block still shuts the handler down after this return value has been taken.
-                string result = ((ITraceability)eventHandler).BoardCheckIn(_checkInData);
+                string result = eventHandler.BoardCheckIn(_checkInData);
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, "External result for BoardCheckIn: " + result);
                 return result;
             }
@@ -611,7 +609,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -630,7 +628,7 @@ namespace com.daltenor.mes.proxy.business
                 eventHandler = GetEventHandler("NewTraceabilityDataChannel");
 
                 TraceabilityData _trcData = TraceabilityDataHelper.get(trcData);
-                result = ((ITraceability)eventHandler).NewTraceabilityData(_trcData);
+                result = eventHandler.NewTraceabilityData(_trcData);
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "External result for TraceabilityData: " + result);
 
             }
@@ -646,7 +644,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             return result;
@@ -675,7 +673,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("GetPackagingUnitControlStatusChannel");
-                _result = ((ISetupCenterExternalControlForJava)eventHandler).GetPackagingUnitControlStatus(report);
+                _result = eventHandler.GetPackagingUnitControlStatus(report);
                 www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.ExternalControlResult[] result = ExternalControlResultHelper.get(_result);
                 _messageWriter.output(result);
                 // The return value is fixed here. The finally block still runs before the caller
@@ -696,7 +694,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             {
@@ -721,7 +719,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("GetNewPackagingUnitDataChannel");
-                _result = ((ISetupCenterExternalControlForJava)eventHandler).GetNewPackagingUnitData(report);
+                _result = eventHandler.GetNewPackagingUnitData(report);
                 www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.ExternalControlResult[] result = ExternalControlResultHelper.get(_result);
                 _messageWriter.output(result);
                 return result;
@@ -738,7 +736,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
             {
@@ -791,7 +789,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("BoardProcessedChannel");
-                ((IMonitoringReceiver)eventHandler).BoardProcessedEventReceived(args);
+                eventHandler.BoardProcessedEventReceived(args);
             }
             catch (Exception e)
             {
@@ -802,7 +800,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -825,7 +823,7 @@ namespace com.daltenor.mes.proxy.business
                 }
 
                 eventHandler = GetEventHandler("StationEventChannel");
-                ((IMonitoringReceiver)eventHandler).StationEventReceived(args);
+                eventHandler.StationEventReceived(args);
             }
             catch (Exception e)
             {
@@ -836,7 +834,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -900,7 +898,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("DownloadEventChannel");
-                ((ILineControlReceiver)eventHandler).DownloadEvent(downloadData);
+                eventHandler.DownloadEvent(downloadData);
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "DownloadEvent pushed to java completed");
             }
             catch (Exception e)
@@ -912,7 +910,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -928,7 +926,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("DisconnectChannel");
-                ((ILineControlReceiver)eventHandler).onServiceDisconnect();
+                eventHandler.onServiceDisconnect();
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "onServiceDisconnect pushed to java completed");
             }
             catch (Exception e)
@@ -940,7 +938,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -948,11 +946,11 @@ namespace com.daltenor.mes.proxy.business
         public void onServiceReconnect()
         {
             LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "push onServiceReconnect");
-            com.daltenor.mes.domain.OIBEvents eventHandler = null;;
+            com.daltenor.mes.domain.OIBEvents eventHandler = null;
             try
             {
                 eventHandler = GetEventHandler("ReconnectChannel");
-                ((ILineControlReceiver)eventHandler).onServiceReconnect();
+                eventHandler.onServiceReconnect();
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "onServiceReconnect pushed to java completed");
             }
             catch (Exception e)
@@ -964,7 +962,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -980,7 +978,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("MessageQueueRestartetChannel");
-                ((IAdapterNotify)eventHandler).MessageQueueRestartet(queueEndpoint);
+                eventHandler.MessageQueueRestartet(queueEndpoint);
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "MessageQueueRestartet push to java completed");
             }
             catch (Exception e)
@@ -992,7 +990,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -1008,7 +1006,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("RegisterChannel");
-                ((IAdapterNotify)eventHandler).RegisterAdapter(port, ipAddress, canonicalHostName, hostName);
+                eventHandler.RegisterAdapter(port, ipAddress, canonicalHostName, hostName);
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "RegisterAdapter push to java completed");
             }
             catch (Exception e)
@@ -1062,7 +1060,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("setVersionInfoChannel");
-                ((IAdapterNotify)eventHandler).setVersionInfo(keyValueArray);
+                eventHandler.setVersionInfo(keyValueArray);
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "setVersionInfo pushed to java completed");
             }
             catch (Exception e)
@@ -1074,7 +1072,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -1096,7 +1094,7 @@ namespace com.daltenor.mes.proxy.business
             try
             {
                 eventHandler = GetEventHandler("LineChangeoverEventChannel");
-                ((IChangeoverManager)eventHandler).LineChangeoverEvent(_request);
+                eventHandler.LineChangeoverEvent(_request);
                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "LineChangeoverEvent pushed to java completed");
             }
             catch (Exception e)
@@ -1108,7 +1106,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
             }
         }
@@ -1143,7 +1141,7 @@ namespace com.daltenor.mes.proxy.business
                 }
                 // The receiver's result is written and returned. The finally block then shuts the
                 // handler down.
-                _result = ((IBoardGateKeeper)eventHandler).VirtualInkspotBoardRequest(virtInkspotBoardRequest);
+                _result = eventHandler.VirtualInkspotBoardRequest(virtInkspotBoardRequest);
                 _messageWriter.output(_result);
                 return _result;
             }
@@ -1157,7 +1155,7 @@ namespace com.daltenor.mes.proxy.business
                 // for an InChannel we need an eventHandler for every incoming call-> shutdown is needed, otherwise we run into resource leakage!
                 if (eventHandler != null)
                 {
-                    ((IAdapterNotify)eventHandler).shutdown();
+                    eventHandler.shutdown();
                 }
                 else 
                 {
