@@ -83,14 +83,13 @@ namespace com.daltenor.mes.proxy.winservice
             Assembly a = Assembly.GetExecutingAssembly();
             object[] attributes = a.GetCustomAttributes(typeof(AssemblyProductAttribute), true);
             String product = String.Empty;
-            Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
             if (attributes.Length > 0)
             {
                 AssemblyProductAttribute productAttribute = attributes[0] as AssemblyProductAttribute;
                 product = productAttribute.Product;
             }
 
-            FileVersionInfo info = FileVersionInfo.GetVersionInfo(asm.Location);
+            FileVersionInfo info = FileVersionInfo.GetVersionInfo(a.Location);
             versionList.Add(new KeyValue() { key = product, value = info.ProductVersion });
 
             String str = String.Format("{0} - FileVersion: {1}", product, info.ProductVersion);
@@ -472,11 +471,11 @@ namespace com.daltenor.mes.proxy.winservice
                         traceabilityReceiver = initTraceability(traceServicePort, oibSpiAccess, serviceImpl.OibLineControlAccess, oibDisplayServiceAccess, operatorNotificationManager);
 
                         LogHandler.log("dalteNor-OIB", TraceEventType.Information, getHeadertext("Changeover Manager"));
-                        Asm.As.Oib.Client.CustomExtensions.ChangeoverManager changeoverManager_ = 
+                        Asm.As.Oib.Client.CustomExtensions.ChangeoverManager changeoverManager = 
                             new ChangeoverManager(oibSpiAccess, oibSpiEvents, serviceImpl.OibSetupCenterAccess,
 					        oibSetupCenterEvents, serviceImpl.OibLineControlAccess, operatorNotificationManager, lineName);
 
-                        ChangeoverReceiver changeoverReceiver = new ChangeoverReceiver(changeoverManager_);
+                        ChangeoverReceiver changeoverReceiver = new ChangeoverReceiver(changeoverManager);
                         changeoverReceiver._eventHandler = _eventHandler;
 
                         _adapterControl.ChangeoverReceiver = changeoverReceiver;
@@ -646,14 +645,10 @@ namespace com.daltenor.mes.proxy.winservice
             return traceabilityReceiver;
         }
 
-        /// <summary>
-        /// The parameters with leading underscores shadow the fields of the same name; inside this
-        /// method they refer to the arguments passed in.
-        /// </summary>
         private void initBoardGateKeeper(
             int boardGateKeeperEventPort,
-            OIBEventHandler _eventHandler,
-            AdapterControl _adapterControl,
+            OIBEventHandler eventHandler,
+            AdapterControl adapterControl,
             OibSpiAccess oibSpiAccess,
             OibSpiEvents oibSpiEvents,
             OperatorNotificationManager operatorNotificationManager,
@@ -669,7 +664,7 @@ namespace com.daltenor.mes.proxy.winservice
                 {
                     var boardGateKeeperEvents = _oibClient.GetOibBoardGateKeeperEvents(boardGateKeeperEventPort, PortsharingMode.PortsharingForSameProcess);
 
-                    receiver = new BoardGateKeeperReceiver(boardGateKeeperEvents, _eventHandler);
+                    receiver = new BoardGateKeeperReceiver(boardGateKeeperEvents, eventHandler);
 
                     // The wrapper is kept only in this local variable; nothing here holds on to it
                     // after the method returns.
@@ -690,7 +685,7 @@ namespace com.daltenor.mes.proxy.winservice
                 {
                     // As with traceability, a failed initialization leaves null here, and the
                     // directory monitor then gets null.
-                    _adapterControl.BoardGateKeeperReceiver = receiver;
+                    adapterControl.BoardGateKeeperReceiver = receiver;
                 }
             }
             else
@@ -703,16 +698,16 @@ namespace com.daltenor.mes.proxy.winservice
         /// Pads a title into a banner line: "abc" gives 10 dashes, the title, then 65 dashes (68 -
         /// 3). Titles longer than 68 characters get no trailing dashes.
         /// </summary>
-        private string getHeadertext(string v)
+        private string getHeadertext(string title)
         {
-            string p = "--------------------------------------------------------------------";
-            if (p.Length < v.Length)
+            string dashes = "--------------------------------------------------------------------";
+            if (dashes.Length < title.Length)
             {
-                return p.Substring(0, 10) + " " + v;
+                return dashes.Substring(0, 10) + " " + title;
             }
             else
             {
-                return p.Substring(0, 10) + " " + v + " " + p.Substring(0, p.Length - v.Length);
+                return dashes.Substring(0, 10) + " " + title + " " + dashes.Substring(0, dashes.Length - title.Length);
             }
         }
 
