@@ -21,67 +21,67 @@ namespace com.daltenor.oib
     {
         public bool _isSetupStation;
 
-        private SetupCenterReceiver m;
+        private SetupCenterReceiver _setupCenterReceiver;
         public SetupCenterReceiver SetupCenterReceiver
         {
-            get { return m; }
-            set { m = value; }
+            get { return _setupCenterReceiver; }
+            set { _setupCenterReceiver = value; }
         }
 
-        private SetupCenterExternalControlReceiver n;
+        private SetupCenterExternalControlReceiver _setupCenterExternalControlReceiver;
         public SetupCenterExternalControlReceiver SetupCenterExternalControlReceiver
         {
-            get { return n; }
-            set { n = value; }
+            get { return _setupCenterExternalControlReceiver; }
+            set { _setupCenterExternalControlReceiver = value; }
         }
 
-        private MonitoringReceiver o;
+        private MonitoringReceiver _monitoringReceiver;
         public MonitoringReceiver MonitoringReceiver
         {
-            get { return o; }
-            set { o = value; }
+            get { return _monitoringReceiver; }
+            set { _monitoringReceiver = value; }
         }
 
-        private TraceabilityReceiver p;
+        private TraceabilityReceiver _traceReceiver;
         public TraceabilityReceiver TraceReceiver
         {
-            get { return p; }
-            set { p = value; }
+            get { return _traceReceiver; }
+            set { _traceReceiver = value; }
         }
 
-        private SpiReceiver q;
+        private SpiReceiver _spiReceiver;
         public SpiReceiver SpiReceiver
         {
-            get { return q; }
-            set { q = value; }
+            get { return _spiReceiver; }
+            set { _spiReceiver = value; }
         }
 
-        private ChangeoverReceiver r;
+        private ChangeoverReceiver _changeoverReceiver;
         public ChangeoverReceiver ChangeoverReceiver
         {
-            get { return r; }
-            set { r = value; }
+            get { return _changeoverReceiver; }
+            set { _changeoverReceiver = value; }
         }
 
-        private Asm.As.Oib.Client.OibClient s;
+        private Asm.As.Oib.Client.OibClient _oibClient;
         public Asm.As.Oib.Client.OibClient OibClient
         {
-            get { return s; }
-            set { s = value; }
+            get { return _oibClient; }
+            set { _oibClient = value; }
         }
 
-        private BoardGateKeeperReceiver t;
+        private BoardGateKeeperReceiver _boardGateKeeperReceiver;
         public BoardGateKeeperReceiver BoardGateKeeperReceiver
         {
-            get { return t; }
-            set { t = value; }
+            get { return _boardGateKeeperReceiver; }
+            set { _boardGateKeeperReceiver = value; }
         }
 
-        private List<KeyValue> u;
+        private List<KeyValue> _productVersions;
         public List<KeyValue> productVersions
         {
-            get { return u; }
-            set { u = value; }
+            get { return _productVersions; }
+            set { _productVersions = value; }
         }
 
         /// <summary>
