@@ -234,8 +234,8 @@ namespace com.daltenor.oib
             }
             try
             {
-                ((IAdapterNotify)eventHandler).setChannelName(_channelName);
-                ((IAdapterNotify)eventHandler).startup();
+                eventHandler.setChannelName(_channelName);
+                eventHandler.startup();
             }
             catch (Exception)
             {
@@ -344,7 +344,7 @@ namespace com.daltenor.oib
                 // close the sink.
                 IhapEventChannel channelProducer = this.GetDataInterfaceConnection("interfaceControlChannel");
                 eventHandler = (OIBEvents)channelProducer.GetTransparentProxy();
-                ((IAdapterNotify)eventHandler).RegisterAdapter(_own_daltenor_oib_adapter_port, _own_ip_address, _own_canonical_host_name, _own_host_name);
+                eventHandler.RegisterAdapter(_own_daltenor_oib_adapter_port, _own_ip_address, _own_canonical_host_name, _own_host_name);
                 // Throws if OibClient is null; the catch below closes the channel and reports the
                 // failure, and the registration already sent stands.
                 List<KeyValuePair<string, string>> proxyVersions = OibClient.GetOibProxyVersions();
@@ -361,7 +361,7 @@ namespace com.daltenor.oib
                         continue;
                     versions.Add(new KeyValue() { key = entry.Key, value = entry.Value });
                 }
-                ((IAdapterNotify)eventHandler).setVersionInfo(versions.ToArray());
+                eventHandler.setVersionInfo(versions.ToArray());
                 // Only the sink is shut down here. The channel stays in openClientChannels until
                 // its state-change listener fires.
                 closeHandler(eventHandler);
@@ -398,7 +398,7 @@ namespace com.daltenor.oib
         internal void closeHandler(OIBEvents eventHandler)
         {
             //close sink
-            ((IAdapterNotify)eventHandler).shutdown();
+            eventHandler.shutdown();
         }
 
         /// <summary>
