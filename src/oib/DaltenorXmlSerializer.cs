@@ -193,7 +193,7 @@ namespace com.daltenor.oib
             {
                 writeDate(fieldName, (DateTime)fieldvalue);
             }
-            else if (fieldvalue.GetType() == typeof(bool) || fieldvalue.GetType() == typeof(bool))
+            else if (fieldvalue.GetType() == typeof(bool))
             {
                 if ((bool)fieldvalue)
                 {
@@ -204,15 +204,11 @@ namespace com.daltenor.oib
                     writeString(fieldName, "false");
                 }
             }
-            else if (fieldvalue.GetType() == typeof(byte) || fieldvalue.GetType() == typeof(int) || fieldvalue.GetType() == typeof(short) || fieldvalue.GetType() == typeof(int) || fieldvalue.GetType() == typeof(long))
+            else if (fieldvalue.GetType() == typeof(byte) || fieldvalue.GetType() == typeof(int) || fieldvalue.GetType() == typeof(short) || fieldvalue.GetType() == typeof(long))
             {
                 writeIntNumber(fieldName, fieldvalue);
             }
 			else if (fieldvalue.GetType() == typeof(double) || fieldvalue.GetType() == typeof(float))
-            {
-                writeNumber(fieldName, fieldvalue);
-            }
-			else if (fieldvalue.GetType() == typeof(double))
             {
                 writeNumber(fieldName, fieldvalue);
             }
