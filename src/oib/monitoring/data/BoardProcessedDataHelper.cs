@@ -10,12 +10,11 @@ namespace com.daltenor.oib.monitoring.data
     public class BoardProcessedDataHelper
     {
         /// <summary>
-        /// The null check goes through the MonitoringData base type. Null input returns null. Each
-        /// nested list follows its helper's null and empty rules.
+        /// Null input returns null. Each nested list follows its helper's null and empty rules.
         /// </summary>
         internal static com.daltenor.oib.monitoring.data.BoardProcessedData get(BM.BoardProcessedData args)
         {
-            if (( BMB.MonitoringData ) args == null)
+            if (args == null)
             {
                 return null;
             }

@@ -11,12 +11,11 @@ namespace com.daltenor.oib.monitoring.data
     public class StationEventCompositeHelper : StationBaseHelper
     {
         /// <summary>
-        /// The null check goes through the MonitoringData base type. Null input returns null, not
-        /// an empty object.
+        /// Null input returns null, not an empty object.
         /// </summary>
         internal static com.daltenor.oib.monitoring.data.StationEventComposite get(BM.StationEventComposite arg)
         {
-            if ( ( BMB.MonitoringData ) arg == null )
+            if ( arg == null )
             {
                 return null;
             }
@@ -30,7 +29,7 @@ namespace com.daltenor.oib.monitoring.data
 
         static void set( StationEventComposite destination, BM.StationEventComposite arg )
         {
-            if ( ( BMB.MonitoringData ) arg == null )
+            if ( arg == null )
             {
                 return;
             }
