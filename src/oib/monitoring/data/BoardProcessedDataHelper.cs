@@ -12,21 +12,21 @@ namespace com.daltenor.oib.monitoring.data
         /// <summary>
         /// Null input returns null. Each nested list follows its helper's null and empty rules.
         /// </summary>
-        internal static com.daltenor.oib.monitoring.data.BoardProcessedData get(BM.BoardProcessedData args)
+        internal static com.daltenor.oib.monitoring.data.BoardProcessedData get(BM.BoardProcessedData boardProcessedData)
         {
-            if (args == null)
+            if (boardProcessedData == null)
             {
                 return null;
             }
 
             return new com.daltenor.oib.monitoring.data.BoardProcessedData
             {
-                contentSummaryType = args.ContentSummaryType.ToString(),
-                pickupErrors = PickupErrorHelper.get(args.PickupErrors),
-                processedBoards = ProcessedBoardHelper.get(args.ProcessedBoards),
-                recipe = RecipeHelper.get(args.Recipe),
-                stationEvents = StationEventHelper.get(args.StationEvents),
-                usedDetails = UsedDetailHelper.get(args.UsedDetails)
+                contentSummaryType = boardProcessedData.ContentSummaryType.ToString(),
+                pickupErrors = PickupErrorHelper.get(boardProcessedData.PickupErrors),
+                processedBoards = ProcessedBoardHelper.get(boardProcessedData.ProcessedBoards),
+                recipe = RecipeHelper.get(boardProcessedData.Recipe),
+                stationEvents = StationEventHelper.get(boardProcessedData.StationEvents),
+                usedDetails = UsedDetailHelper.get(boardProcessedData.UsedDetails)
             };
         }
 

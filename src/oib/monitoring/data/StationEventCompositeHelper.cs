@@ -13,38 +13,38 @@ namespace com.daltenor.oib.monitoring.data
         /// <summary>
         /// Null input returns null, not an empty object.
         /// </summary>
-        internal static com.daltenor.oib.monitoring.data.StationEventComposite get(BM.StationEventComposite arg)
+        internal static com.daltenor.oib.monitoring.data.StationEventComposite get(BM.StationEventComposite stationEventComposite)
         {
-            if ( arg == null )
+            if ( stationEventComposite == null )
             {
                 return null;
             }
 
             StationEventComposite result = new StationEventComposite();
 
-            set( result, arg );
+            set( result, stationEventComposite );
 
             return result;
         }
 
-        static void set( StationEventComposite destination, BM.StationEventComposite arg )
+        static void set( StationEventComposite destination, BM.StationEventComposite stationEventComposite )
         {
-            if ( arg == null )
+            if ( stationEventComposite == null )
             {
                 return;
             }
 
-            destination.conveyor = arg.Conveyor.ToString();
-            destination.processingArea = arg.ProcessingArea;
-            destination.processingMode = arg.ProcessingMode.ToString();
-            destination.stationEventType = arg.StationEventType.ToString();
-            destination.stateTransitions = StateTransitionHelper.get( arg.StateTransitions );
-            destination.stationTime = arg.StationTime;
-            destination.subConveyor = arg.SubConveyor.ToString();
+            destination.conveyor = stationEventComposite.Conveyor.ToString();
+            destination.processingArea = stationEventComposite.ProcessingArea;
+            destination.processingMode = stationEventComposite.ProcessingMode.ToString();
+            destination.stationEventType = stationEventComposite.StationEventType.ToString();
+            destination.stateTransitions = StateTransitionHelper.get( stationEventComposite.StateTransitions );
+            destination.stationTime = stationEventComposite.StationTime;
+            destination.subConveyor = stationEventComposite.SubConveyor.ToString();
 
             // The station base is filled last. A station conversion failure is logged there and
             // does not undo the fields set above.
-            setStationBase( destination, arg );
+            setStationBase( destination, stationEventComposite );
         }
     }
 }
