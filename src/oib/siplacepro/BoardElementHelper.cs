@@ -21,11 +21,9 @@ namespace com.daltenor.oib.siplacepro
                 return null;
 
             List<com.daltenor.oib.siplacepro.data.BoardElement> l = new List<com.daltenor.oib.siplacepro.data.BoardElement>();
-            com.daltenor.oib.siplacepro.data.BoardElement boardElement;
-            foreach(Asm.As.Oib.SiplacePro.Proxy.Business.Objects.BoardElement board in listProxy)
+            foreach(Asm.As.Oib.SiplacePro.Proxy.Business.Objects.BoardElement boardElement in listProxy)
             {
-                boardElement = get(board);
-                l.Add(boardElement);
+                l.Add(get(boardElement));
             }
             return l.ToArray();
         }

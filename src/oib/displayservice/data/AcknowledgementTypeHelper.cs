@@ -9,13 +9,9 @@ namespace com.daltenor.oib.displayservice.data
     {
         internal static global::Asm.As.Oib.DisplayService.Contracts.Data.Types.AcknowledgementType getAckType(AcknowledgementType acknowledgementType)
         {
-            global::Asm.As.Oib.DisplayService.Contracts.Data.Types.AcknowledgementType ackType = 0;
-
             // Enum.Parse matches by name, so both enums need the same member names; otherwise it
             // throws ArgumentException.
-            ackType = (global::Asm.As.Oib.DisplayService.Contracts.Data.Types.AcknowledgementType)Enum.Parse(typeof(global::Asm.As.Oib.DisplayService.Contracts.Data.Types.AcknowledgementType), acknowledgementType.ToString());
-
-            return ackType;
+            return (global::Asm.As.Oib.DisplayService.Contracts.Data.Types.AcknowledgementType)Enum.Parse(typeof(global::Asm.As.Oib.DisplayService.Contracts.Data.Types.AcknowledgementType), acknowledgementType.ToString());
         }
     }
 }

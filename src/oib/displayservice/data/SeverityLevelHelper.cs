@@ -10,12 +10,8 @@ namespace com.daltenor.oib.displayservice.data
     {
         internal static global::Asm.As.Oib.DisplayService.Contracts.Data.Types.SeverityLevel get(SeverityLevel severityLevel)
         {
-            global::Asm.As.Oib.DisplayService.Contracts.Data.Types.SeverityLevel severeLevel = 0;
-
             // Throws ArgumentException if the name has no counterpart in the target enum.
-            severeLevel = (Act.SeverityLevel)Enum.Parse(typeof(Act.SeverityLevel), severityLevel.ToString());
-
-            return severeLevel;
+            return (Act.SeverityLevel)Enum.Parse(typeof(Act.SeverityLevel), severityLevel.ToString());
         }
 
     }

@@ -80,8 +80,7 @@ namespace com.daltenor.oib.monitoring.data
                     // returns for it.
                     if (stationInLine != null)
                     {
-                        Station stat = StationHelper.get(stationInLine.Station);
-                        stations.Add(stat);
+                        stations.Add(StationHelper.get(stationInLine.Station));
                     }
                 }
             }

@@ -29,8 +29,7 @@ namespace com.daltenor.oib.setupcenter.data
             List<MachineSetup> result = new List<MachineSetup>();
             foreach (www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.MachineSetup machineSetup in list)
             {
-                MachineSetup mantaMachineSetup = get(machineSetup);
-                result.Add(mantaMachineSetup);
+                result.Add(get(machineSetup));
             }
             return result.ToArray();
         }

@@ -134,19 +134,17 @@ namespace com.daltenor.oib.siplacepro.service
                 return null;
             }
 
-            var cid = checkinData;
-
             LogHandler.log("dalteNor-OIB", TraceEventType.Information, ".NET call getRecipe");
             // The recipe name is used as the object server's full name. A lookup that finds
             // nothing or the wrong type gives null to RecipeHelper.get.
             var recipe = oibSpiAccess.Session.GetObject(checkinData.recipe, ObjectServerType.Recipe) as Recipe;
-            cid.recipeInfo = RecipeHelper.get(recipe);
+            checkinData.recipeInfo = RecipeHelper.get(recipe);
 
             LogHandler.log("dalteNor-OIB", TraceEventType.Information, ".NET call getLine");
             // The line is looked up by lineName the same way. Exceptions from either lookup are
             // not caught here.
             var line = oibSpiAccess.Session.GetObject(checkinData.lineName, ObjectServerType.Line) as Line;
-            cid.lineInfo = LineHelper.get(line);
+            checkinData.lineInfo = LineHelper.get(line);
             LogHandler.log("dalteNor-OIB", TraceEventType.Information, "complete CheckInData finished");
             return checkinData;
         }

@@ -9,14 +9,13 @@ namespace com.daltenor.oib.traceability.data {
             if (consumption == null) {
                 return null;
             }
-            Consumption daltenorConsumption = new Consumption { 
+            return new Consumption { 
                 accessTotal = (int)consumption.AccessTotal, 
                 packagingUID = consumption.PackagingUID, 
                 rejectIdent = (int)consumption.RejectIdent, 
                 rejectVacuum = (int)consumption.RejectVacuum, 
                 trackEmpty = (int)consumption.TrackEmpty 
             };
-            return daltenorConsumption;
         }
 
     /// <summary>
