@@ -32,11 +32,11 @@ namespace com.daltenor.oib.setupcenter.data
         /// <summary>
         /// No null check; a null message entry in the array throws here.
         /// </summary>
-        static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.ExternalControlResultMessage get(com.daltenor.oib.setupcenter.data.ExternalControlResultMessage externalControlResult)
+        static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.ExternalControlResultMessage get(com.daltenor.oib.setupcenter.data.ExternalControlResultMessage externalControlResultMessage)
         {
             return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.ExternalControlResultMessage()
             {
-                Message = externalControlResult.message,
+                Message = externalControlResultMessage.message,
             };
         }
     }

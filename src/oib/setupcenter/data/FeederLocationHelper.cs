@@ -10,15 +10,15 @@ namespace com.daltenor.oib.setupcenter.data
         /// Fills an existing internal object rather than creating one, so subclasses such as
         /// component locations can reuse it for their inherited fields.
         /// </summary>
-        public static void setFeederLocation(FeederLocation feederLocation, www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.FeederLocation result)
+        public static void setFeederLocation(FeederLocation destination, www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.FeederLocation feederLocation)
         {
-            feederLocation.feederId = result.FeederId;
-            feederLocation.feederType = result.FeederType;
-            feederLocation.track = result.Track;
+            destination.feederId = feederLocation.FeederId;
+            destination.feederType = feederLocation.FeederType;
+            destination.track = feederLocation.Track;
 
             // Table location fields are copied last, so anything the base helper sets on the same
             // members overwrites the values copied above.
-            TableLocationHelper.set(feederLocation, result);
+            TableLocationHelper.set(destination, feederLocation);
         }
         /// <summary>
         /// Reverse direction of setFeederLocation: copies internal model fields onto an existing

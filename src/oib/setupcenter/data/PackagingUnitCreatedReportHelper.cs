@@ -22,19 +22,19 @@ public class PackagingUnitCreatedReportHelper
 	/// <summary>
 	/// A null array maps to null, but a null element throws in the single-report overload.
 	/// </summary>
-	static PackagingUnitCreatedReport[] get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitCreatedReport[] packagingUnitManagementData)
+	static PackagingUnitCreatedReport[] get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitCreatedReport[] packagingUnitCreatedReports)
 	{
-		if (packagingUnitManagementData == null)
+		if (packagingUnitCreatedReports == null)
 		{
 			return null;
 		}
 		else 
 		{
-			PackagingUnitCreatedReport[] result = new PackagingUnitCreatedReport[packagingUnitManagementData.Length];
+			PackagingUnitCreatedReport[] result = new PackagingUnitCreatedReport[packagingUnitCreatedReports.Length];
 
-		    for (int k = 0; k < packagingUnitManagementData.Length; k++) 
+		    for (int k = 0; k < packagingUnitCreatedReports.Length; k++) 
 		    {
-			    result[k] = get(packagingUnitManagementData[k]);
+			    result[k] = get(packagingUnitCreatedReports[k]);
 		    }
 		    return result;
 		}

@@ -11,32 +11,32 @@ namespace com.daltenor.oib.setupcenter.data
         /// <summary>
         /// The report must not be null; a null management data list stays null.
         /// </summary>
-        internal static PackagingUnitDeletedReport get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitDeletedReport packagingUnitCreatedReport)
+        internal static PackagingUnitDeletedReport get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitDeletedReport packagingUnitDeletedReport)
         {
             return new PackagingUnitDeletedReport()
             {
-                factoryLocation = packagingUnitCreatedReport.FactoryLocation,
-                packagingUnitManagementDataList = PackagingUnitManagementDataHelper.get(packagingUnitCreatedReport.PackagingUnitManagementDataList),
-                timeStamp = packagingUnitCreatedReport.TimeStamp,
+                factoryLocation = packagingUnitDeletedReport.FactoryLocation,
+                packagingUnitManagementDataList = PackagingUnitManagementDataHelper.get(packagingUnitDeletedReport.PackagingUnitManagementDataList),
+                timeStamp = packagingUnitDeletedReport.TimeStamp,
             };
         }
 
         /// <summary>
         /// A null array maps to null, but a null element throws in the single-report overload.
         /// </summary>
-        static PackagingUnitDeletedReport[] get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitDeletedReport[] packagingUnitManagementData)
+        static PackagingUnitDeletedReport[] get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitDeletedReport[] packagingUnitDeletedReports)
         {
-            if (packagingUnitManagementData == null)
+            if (packagingUnitDeletedReports == null)
             {
                 return null;
             }
             else
             {
-                PackagingUnitDeletedReport[] result = new PackagingUnitDeletedReport[packagingUnitManagementData.Length];
+                PackagingUnitDeletedReport[] result = new PackagingUnitDeletedReport[packagingUnitDeletedReports.Length];
 
-                for (int k = 0; k < packagingUnitManagementData.Length; k++)
+                for (int k = 0; k < packagingUnitDeletedReports.Length; k++)
                 {
-                    result[k] = get(packagingUnitManagementData[k]);
+                    result[k] = get(packagingUnitDeletedReports[k]);
                 }
                 return result;
             }

@@ -40,9 +40,9 @@ public class PackagingUnitLocationHelper
 	/// <summary>
 	/// Null maps to null; the component location is converted by the overload that throws on null.
 	/// </summary>
-	internal static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitLocation get(PackagingUnitLocation packagingUnitLocations)
+	internal static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitLocation get(PackagingUnitLocation packagingUnitLocation)
 	{
-		if (packagingUnitLocations == null)
+		if (packagingUnitLocation == null)
 		{
 			return null;	
 		}
@@ -50,8 +50,8 @@ public class PackagingUnitLocationHelper
 		{
 			return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitLocation()
 			{
-				ComponentLocation = ComponentLocationHelper.get(packagingUnitLocations.componentLocation),
-				PackagingUnit = PackagingUnitHelper.get(packagingUnitLocations.packagingUnit),
+				ComponentLocation = ComponentLocationHelper.get(packagingUnitLocation.componentLocation),
+				PackagingUnit = PackagingUnitHelper.get(packagingUnitLocation.packagingUnit),
 			};
 		}
 	}

@@ -7,16 +7,15 @@ namespace com.daltenor.oib.setupcenter.data
     public class PackagingUnitUpdatedReportHelper
     {
         /// <summary>
-        /// The parameter name says "created" but this maps the updated report; the management data
-        /// list goes through its own helper.
+        /// The management data list goes through its own helper.
         /// </summary>
-        internal static PackagingUnitUpdatedReport get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitUpdatedReport packagingUnitCreatedReport)
+        internal static PackagingUnitUpdatedReport get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitUpdatedReport packagingUnitUpdatedReport)
         {
             return new PackagingUnitUpdatedReport
             {
-                factoryLocation = packagingUnitCreatedReport.FactoryLocation,
-                packagingUnitManagementDataList = PackagingUnitManagementDataHelper.get(packagingUnitCreatedReport.PackagingUnitManagementDataList),
-                timeStamp = packagingUnitCreatedReport.TimeStamp
+                factoryLocation = packagingUnitUpdatedReport.FactoryLocation,
+                packagingUnitManagementDataList = PackagingUnitManagementDataHelper.get(packagingUnitUpdatedReport.PackagingUnitManagementDataList),
+                timeStamp = packagingUnitUpdatedReport.TimeStamp
             };
         }
 
@@ -24,16 +23,16 @@ namespace com.daltenor.oib.setupcenter.data
         /// Private array overload: null input returns null, each report maps to the same index, and
         /// a null element throws.
         /// </summary>
-        private static PackagingUnitUpdatedReport[] get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitUpdatedReport[] packagingUnitManagementData)
+        private static PackagingUnitUpdatedReport[] get(www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitUpdatedReport[] packagingUnitUpdatedReport)
         {
-            if (packagingUnitManagementData == null)
+            if (packagingUnitUpdatedReport == null)
                 return null;
 
             PackagingUnitUpdatedReport[] packagingUnitUpdatedReports =
-                new PackagingUnitUpdatedReport[packagingUnitManagementData.Length];
-            for (int i = 0; i < packagingUnitManagementData.Length; i++)
+                new PackagingUnitUpdatedReport[packagingUnitUpdatedReport.Length];
+            for (int i = 0; i < packagingUnitUpdatedReport.Length; i++)
             {
-                packagingUnitUpdatedReports[i] = get(packagingUnitManagementData[i]);
+                packagingUnitUpdatedReports[i] = get(packagingUnitUpdatedReport[i]);
             }
             return packagingUnitUpdatedReports;
         }
