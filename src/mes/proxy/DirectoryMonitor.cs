@@ -189,7 +189,7 @@ namespace com.daltenor.mes.proxy
                                             // The file format is converted into the service
                                             // contract object before it is raised as a
                                             // material-moved event.
-                                            src.MaterialMovedReport = MaterialMovedReportHelper.get2((MaterialMovedReport)objResult);
+                                            src.MaterialMovedReport = MaterialMovedReportHelper.get((MaterialMovedReport)objResult);
                                             MaterialMovedEventArgs arg = new MaterialMovedEventArgs(src);
                                             setupCenter.SetupCenterMaterialMoved(new Object(), arg);
                                             

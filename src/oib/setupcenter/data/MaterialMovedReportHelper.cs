@@ -2,7 +2,7 @@
 namespace com.daltenor.oib.setupcenter.data
 {
 /// <summary>
-/// Converts material moved reports; get reads the contract form and get2 builds it.
+/// Converts material moved reports; one get reads the contract form and the other builds it.
 /// </summary>
 public class MaterialMovedReportHelper
 {
@@ -17,11 +17,7 @@ public class MaterialMovedReportHelper
 		};
 	}
 
-	/// <summary>
-	/// Named get2 because its model-to-contract conversion cannot share the get name with a
-	/// single-parameter overload.
-	/// </summary>
-	internal static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.MaterialMovedReport get2(MaterialMovedReport materialMovedReport)
+	internal static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.MaterialMovedReport get(MaterialMovedReport materialMovedReport)
 	{
 		return new www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.MaterialMovedReport()
 		{

@@ -29,11 +29,7 @@ namespace com.daltenor.oib.setupcenter.data
             }
         }
 
-        /// <summary>
-        /// Named get2 because its model-to-contract conversion cannot share the get name with a
-        /// single-parameter overload.
-        /// </summary>
-        internal static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitConsumedReport get2(PackagingUnitConsumedReport packagingUnitConsumedReport)
+        internal static www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data.PackagingUnitConsumedReport get(PackagingUnitConsumedReport packagingUnitConsumedReport)
         {
             if (packagingUnitConsumedReport == null)
             {
