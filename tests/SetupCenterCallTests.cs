@@ -26,42 +26,42 @@ namespace OibProxy.Tests
             var located = new[] { location };
             try
             {
-                shared.Call("Set", (object)new[] { new PackagingUnitLocation { componentLocation = location, packagingUnit = Unit("J8-A") } });
-                Assert.Equal(new[] { "J8-A:1" }, Placed());
+                shared.Call("Set", (object)new[] { new PackagingUnitLocation { componentLocation = location, packagingUnit = Unit("REEL-SET") } });
+                Assert.Equal(new[] { "REEL-SET:1" }, Placed());
                 shared.Call("Deactivate", located, "empty");
-                Assert.Equal(new[] { "J8-A:0" }, Placed());
+                Assert.Equal(new[] { "REEL-SET:0" }, Placed());
                 shared.Call("Activate", (object)located);
-                shared.Call("Refill", (object)new[] { new PackagingUnitLocation { componentLocation = location, packagingUnit = Unit("J8-B") } });
-                Assert.Equal(new[] { "J8-B:1" }, Placed());
+                shared.Call("Refill", (object)new[] { new PackagingUnitLocation { componentLocation = location, packagingUnit = Unit("REEL-REFILL") } });
+                Assert.Equal(new[] { "REEL-REFILL:1" }, Placed());
                 shared.Call("TearDown", "Setup1", located);
                 Assert.Empty(Placed());
             }
             finally
             {
-                shared.Call("Delete", (object)new[] { Unit("J8-A"), Unit("J8-B") });
+                shared.Call("Delete", (object)new[] { Unit("REEL-SET"), Unit("REEL-REFILL") });
             }
         }
 
         [Fact]
         public void PackagingUnitsAreCreatedLockedUpdatedAndDeleted()
         {
-            PackagingUnit unit = Unit("J9-A");
+            PackagingUnit unit = Unit("REEL-NEW");
             unit.quantity = 100;
             Assert.Equal(0, Single("Create", unit).resultState);
             Assert.Equal(1, Single("Create", unit).resultState);
-            Assert.Equal(100, Single("Get", Unit("J9-A")).packagingUnit.quantity);
+            Assert.Equal(100, Single("Get", Unit("REEL-NEW")).packagingUnit.quantity);
 
-            shared.Call("Lock", new[] { Unit("J9-A") }, "damaged reel");
-            Assert.Equal("damaged reel", Single("Get", Unit("J9-A")).packagingUnit.lockInfos.Single().reason);
-            shared.Call("Unlock", (object)new[] { Unit("J9-A") });
-            Assert.Empty(Single("Get", Unit("J9-A")).packagingUnit.lockInfos);
+            shared.Call("Lock", new[] { Unit("REEL-NEW") }, "damaged reel");
+            Assert.Equal("damaged reel", Single("Get", Unit("REEL-NEW")).packagingUnit.lockInfos.Single().reason);
+            shared.Call("Unlock", (object)new[] { Unit("REEL-NEW") });
+            Assert.Empty(Single("Get", Unit("REEL-NEW")).packagingUnit.lockInfos);
 
             unit.quantity = 60;
             Assert.Equal(0, Single("Update", unit).resultState);
-            Assert.Equal(60, Single("Get", Unit("J9-A")).packagingUnit.quantity);
+            Assert.Equal(60, Single("Get", Unit("REEL-NEW")).packagingUnit.quantity);
 
-            Assert.Equal(0, Single("Delete", Unit("J9-A")).resultState);
-            Assert.Equal(1, Single("Get", Unit("J9-A")).resultState);
+            Assert.Equal(0, Single("Delete", Unit("REEL-NEW")).resultState);
+            Assert.Equal(1, Single("Get", Unit("REEL-NEW")).resultState);
         }
 
         [Fact]
@@ -80,7 +80,7 @@ namespace OibProxy.Tests
         [Fact]
         public void DatesAndComponentNameAreConvertedOnTheWayToTheSetupCenter()
         {
-            PackagingUnit unit = Unit("J9-DATES");
+            PackagingUnit unit = Unit("REEL-DATES");
             unit.componentBarcode = "BARCODE-1";
             unit.componentName = "";
             unit.expiryDate = new DateTime(2038, 12, 29, 23, 59, 59, DateTimeKind.Utc);
