@@ -121,7 +121,7 @@ namespace OibProxy.Tests
         {
             return new BoardProcessedData
             {
-                ProcessedBoards = new List<ProcessedBoard> { new ProcessedBoard { Barcode = "J7", StationTime = DateTime.UtcNow } }
+                ProcessedBoards = new List<ProcessedBoard> { new ProcessedBoard { Barcode = "BRD-23", StationTime = DateTime.UtcNow } }
             };
         }
 

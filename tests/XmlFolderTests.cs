@@ -83,10 +83,10 @@ namespace OibProxy.Tests
                 // a null entry in an array member is left out
                 proxy.Push("MonitoringReceiverPort", "BoardProcessed", new BoardProcessedData
                 {
-                    ProcessedBoards = new List<ProcessedBoard> { null, new ProcessedBoard { Barcode = "J25", StationTime = DateTime.UtcNow } }
+                    ProcessedBoards = new List<ProcessedBoard> { null, new ProcessedBoard { Barcode = "BRD-24", StationTime = DateTime.UtcNow } }
                 });
                 string boards = File.ReadAllText(Exported(proxy, "BoardProcessedData"));
-                Assert.Contains("<barcode>J25</barcode>", boards);
+                Assert.Contains("<barcode>BRD-24</barcode>", boards);
                 Assert.DoesNotContain("write failed", boards);
             }
         }
