@@ -13,7 +13,7 @@ namespace OibProxy.Tests
 {
     /// <summary>
     /// On the program with no MES registered: none of these calls needs it, and no other test there
-    /// downloads a recipe, so the line has had no changeover before the J15 test.
+    /// downloads a recipe, so the line has had no changeover before CurrentProductionDataFollowsTheDownload.
     /// </summary>
     [Collection("unregistered")]
     public class ProLookupTests
