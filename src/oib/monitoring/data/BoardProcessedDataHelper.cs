@@ -1,6 +1,5 @@
 using Asm.As.Oib.Monitoring.Proxy.Business;
 using BM = Asm.As.Oib.Monitoring.Proxy.Business.Objects;
-using BMB = Asm.As.Oib.Monitoring.Proxy.Business.BaseClasses;
 
 namespace com.daltenor.oib.monitoring.data
 {
