@@ -160,11 +160,8 @@ namespace Daltenor.Oib
                             object destValue = destProperty.GetValue(destObject, null);
                             if (sourceProperty.PropertyType == typeof(string)
                                 || sourceProperty.PropertyType == typeof(int)
-                                || sourceProperty.PropertyType == typeof(Int32)
                                 || sourceProperty.PropertyType == typeof(long)
-                                || sourceProperty.PropertyType == typeof(Int64)
-                                || sourceProperty.PropertyType == typeof(bool)
-                                || sourceProperty.PropertyType == typeof(Boolean))
+                                || sourceProperty.PropertyType == typeof(bool))
                             {
                                 // This is a reference comparison on boxed values, so the value is
                                 // assigned even when the two are equal.
